@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class CLogoManager : MonoBehaviour {
+
+    public AudioSource m_asReally;
+
+	// Use this for initialization
+	void Start () {
+
+		// Started by name, so renaming LogoProcess silently stops both the sound and the scene
+		// change.
+		StartCoroutine("LogoProcess");
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		
+	}
+
+	IEnumerator LogoProcess() {
+		int nSF = 0;
+
+		yield return new WaitForSeconds(0.5f);
+
+		// A missing key defaults to 1, which plays the sound.
+		nSF = SecurityPlayerPrefs.GetInt("Sound", 1);
+		if(nSF == 1) {
+            m_asReally.Play();
+		}
+
+		yield return new WaitForSeconds(1f);
+		SceneManager.LoadScene("InGame");
+	}
+}
