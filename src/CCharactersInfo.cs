@@ -41,6 +41,12 @@ public struct CharacterStateInfo
 /// </summary>
 public class CCharactersInfo : MonoBehaviour {
 
+	/// <summary>
+	/// SPEED and DAMPING are the level-up stat slots; NORMAL, RARE and SUPER_RARE are the tiers,
+	/// the second index of m_nLevelUpValue.
+	/// </summary>
+	public enum LEVELUP_TYPE { SPEED = 0, DAMPING = 1, NORMAL = 0, RARE = 1, SUPER_RARE = 2 }
+
 	public static CharacterData[] m_arrCharacterData;
 	public static CharacterStateInfo[] m_arrCharacterStateInfo;
 	

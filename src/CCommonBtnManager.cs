@@ -252,7 +252,7 @@ public class CCommonBtnManager : MonoBehaviour {
 		case (int)CSystemConfig.COMMON_BTN.HELP_FACEBOOK:
 			string	sURL;
 			// Korean players get the first page, every other language gets the second.
-			if(CLanguageManager.GetGameLanguage() == (int)CSystemConfig.LANGUAGE.KOR) {
+			if(CLanguageManager.GetGameLanguage() == (int)eGameLanguage.KOR) {
 				sURL = "http://community.example/help/6";
 			} else {
 				sURL = "https://social.example/posts/1";

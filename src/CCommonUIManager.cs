@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class CCommonUIManager : MonoBehaviour {
 
+	// Notice types that CPopupManager.ShowNotice passes on to CUIPopupNoticeManager.
+	public enum POPUPNOTICE_TYPE { NOTICE_TWITTER = 100, NOTICE_FACEBOOK = 101, NOTICE_ADS_10COINS = 102, NOTICE_ADS_5COINS = 103 }
+
 	public UILabel	m_uiLabelCoin;
 	public GameObject m_goRank;
 	public UILabel[] m_uiLabelRank = new UILabel[6];

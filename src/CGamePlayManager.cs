@@ -1314,7 +1314,7 @@ public class CGamePlayManager : MonoBehaviour {
 			// threshold, 3000 ahead of 1000.
 			if (m_nScore >= 1000)
 			{
-				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(1, 100.0f);
+				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(1, 100);
 			}
 		}
 		else if (CUserInfo.GetGameLevel() == 1)
@@ -1330,11 +1330,11 @@ public class CGamePlayManager : MonoBehaviour {
 
 			if (m_nScore >= 3000)
 			{
-				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(3, 100.0f);
+				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(3, 100);
 			}
 			else if (m_nScore >= 1000)
 			{
-				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(2, 100.0f);
+				m_goGameModule.GetComponent<CSocialManager>().ReportAchievement(2, 100);
 			}
 		}
 		else if (CUserInfo.GetGameLevel() == 10)

@@ -2,6 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
+/// Game language ids as stored under "GameLanguage"; Init's switch tests 1 and 2.
+/// </summary>
+public enum eGameLanguage { ENG = 1, KOR = 2 }
+
+/// <summary>
 /// Static string table shared by the whole game. Init fills it once per run; every screen reads
 /// texts back through GetLanguage by key.
 /// </summary>
@@ -567,6 +572,8 @@ public class CLanguageManager : MonoBehaviour {
 		m_dicStringTable.Add( "option_003", "Never Die :  " );
 		m_dicStringTable.Add( "option_004", "Brake :  " );
 		m_dicStringTable.Add("boost_speech_mom", "Stop right there!");
+
+		m_nTipMainCnt = 3;
 
 		m_dicStringTable.Add( "Tip_main_000", "Once you excel EASY mode\nMove to NORMAL to compete with others!!" );
 		m_dicStringTable.Add( "Tip_main_001", "Earn more rewards\nby watching ads 5 times!" );

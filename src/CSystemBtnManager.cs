@@ -33,7 +33,7 @@ public class CSystemBtnManager : MonoBehaviour {
 						
 					} else {
 						// 종료 BOX
-						GameObject.FindGameObjectWithTag ("UIPopupCartoonNotice").GetComponent<CUICartoonNoticeManager>().Show(CUICartoonNoticeManager.NOTICE_STATE.OPEN_EXIT);
+						GameObject.FindGameObjectWithTag ("UIPopupCartoonNotice").GetComponent<CUICartoonNoticeManager>().Show((int)CUICartoonNoticeManager.NOTICE_STATE.OPEN_EXIT);
 					}
 				}
 			}

@@ -9,6 +9,27 @@ using System;
 public static class CSystemConfig
 {
 	public enum STATE {TITLE, READY, PLAY, GAMEOVER}
+	// Stored as these numbers under "Sound", "Voice" and "GamePlayLogin".
+	public enum SOUND {OFF = 0, ON = 1}
+	public enum SWITCH {OFF = 0, ON = 1}
+	public enum DAYOFYEAR {DEFAULT = 0}
+	// The type CAdsManager's result callback pays for; 0 is the coin reward.
+	public enum ADS_TYPE {GET_COIN = 0}
+	// Stored under "ConsoleLv"; 0 is the phone level that CRoadManager thins scenery for.
+	public enum CONSOLE_LEVEL {LOW = 0, NORMAL = 1}
+	// CCommonBtnManager.m_nIndex picks one of these.
+	public enum COMMON_BTN
+	{
+		OPTION_SHOW, POPUP_HIDE, OPTION_SOUND, SHOP, UPGRADE, FREE, WATCH_ADS, SHARE_FB,
+		SHOW_LEADERBOARD, SHOW_ACHIEVEMENTS, PLAY_INGAME,
+		BACKPAGE, NEXTPAGE, GO_TITLE, ITEM_UNLOCK, ITEM_UPGRADE, ITEM_SELECT,
+		BREAK, CHANGE_MODE, BUY_ITEM, APP_EXIT, QUALITY, INTRODUCE, ACCEL,
+		UPDATE_RANK, GGL_SIGNIN, BUYCOIN, SHOW_GACHA, GACHA, PLAY,
+		BACK_TITLE, GOTO_REVIEW, MORE_GAME, APP_QUIT, GO_SHARE, BTN_PAUSE, BTN_PLAY,
+		SHOW_NOTICE, SHOW_CREDIT, SHOW_CARTOON, LEVELUP, LANGUAGE, CHANGE_LANGUAGE,
+		SHOW_BLOCK, BLOCK_SWIPE, BLOCK_UPGRADE, SHOW_BHELP, SHOW_ACHIEVE, ACHIEVE_GETREW,
+		VOICE, HELP_FACEBOOK
+	}
 	
 	////////////////////////////////////////////////////////////////////////////////////////////////
 	//// El Nino GamePlay

@@ -40,7 +40,7 @@ public class CUICartoonManager : MonoBehaviour {
 			m_uiLabelCartoonSpeech[iIndex].text = CLanguageManager.GetLanguage(strLang);
 		}	
 		
-		if (CLanguageManager.GetGameLanguage() == CLanguageManager.GAME_LANGUAGE.KOREAN) {
+		if (CLanguageManager.GetGameLanguage() == (int)eGameLanguage.KOR) {
 			m_uiSpriteFood.spriteName = "cartoon_food_kimchi";
 		}
 		else {
@@ -78,7 +78,7 @@ public class CUICartoonManager : MonoBehaviour {
 		// use different timings.
 		float[]		fWaitTime = new float[6];
 
-		if (CLanguageManager.GetGameLanguage() == CLanguageManager.GAME_LANGUAGE.KOREAN) {
+		if (CLanguageManager.GetGameLanguage() == (int)eGameLanguage.KOR) {
 			fWaitTime[0] = 2.0f;
 			fWaitTime[1] = 3.0f;
 			fWaitTime[2] = 3.0f;

@@ -4,6 +4,8 @@ using UnityEngine;
 /// Shared popup for the review request (type 0) and the quit prompt (type 1).
 /// </summary>
 public class CUICartoonNoticeManager : MonoBehaviour {
+	public enum NOTICE_STATE { OPEN_REVIEW = 0, OPEN_EXIT = 1 }
+
 	public GameObject 		m_goPopupBG;
 	public GameObject		m_goBoard;
 	public GameObject[]		m_goCartoonNotice = new GameObject[2];
@@ -84,7 +86,7 @@ public class CUICartoonNoticeManager : MonoBehaviour {
 	/// Review stat 1 means the user chose to write a review, 2 means declined; the game-over screen
 	/// only asks while it is 0.
 	/// </summary>
-	public void OnClickReview(bool bWrite) {
+	public void OnClickReview(bool bWrite = true) {
 		if (bWrite) {
 			CUserInfo.SetReviewStat(1);
 			Application.OpenURL(CLanguageManager.GetLanguage("ReviewURL"));

@@ -351,7 +351,7 @@ public class CUIGameOverManager : MonoBehaviour {
 			m_uiLabelNewspager[4].text = "UNKNOWN";
 
 		// Ad img
-		if (CLanguageManager.GetGameLanguage() == CLanguageManager.GAME_LANGUAGE.KOREAN)
+		if (CLanguageManager.GetGameLanguage() == (int)eGameLanguage.KOR)
 			m_uiSpriteNewspaperAds.spriteName = "sprite_newspager_ads_kr";
 		else
 			m_uiSpriteNewspaperAds.spriteName = "sprite_newspager_ads";

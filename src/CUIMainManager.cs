@@ -11,7 +11,7 @@ public class CUIMainManager : MonoBehaviour
 	
 	void Start ()
 	{
-		if(CLanguageManager.GetGameLanguage () == (int)CLanguageManager.STATE.KOREAN)
+		if(CLanguageManager.GetGameLanguage () == (int)eGameLanguage.KOR)
 		{
 			m_uiSpriteTitle.spriteName = "bg_main_title";
 		}

@@ -1,0 +1,11 @@
+// Stands in for Unity Ads' ShowOptions.
+
+using System;
+
+namespace UnityEngine.Advertisements
+{
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback { get; set; }
+	}
+}

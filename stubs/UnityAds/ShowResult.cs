@@ -1,0 +1,11 @@
+// Stands in for Unity Ads' ShowResult.
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult
+	{
+		Failed,
+		Skipped,
+		Finished
+	}
+}

@@ -1,0 +1,26 @@
+// Stand-in for the VoxelBusters native-plugin kit: VoxelBusters.Utility (the inspector
+// attribute EnumMaskField and the GetPrintableString string helper).
+
+using System;
+
+namespace VoxelBusters.Utility
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public class EnumMaskFieldAttribute : Attribute
+	{
+		private readonly Type m_typeEnum;
+
+		public EnumMaskFieldAttribute(Type typeEnum)
+		{
+			m_typeEnum = typeEnum;
+		}
+	}
+
+	public static class StringExtensions
+	{
+		public static string GetPrintableString(this string strValue)
+		{
+			return strValue ?? "null";
+		}
+	}
+}
