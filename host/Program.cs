@@ -18,17 +18,11 @@ public static class Program
 
 	public static void Run(TextReader input)
 	{
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Start();
 		string strLine;
 		while(!Engine.IsQuitting && (strLine = input.ReadLine()) != null)
 		{
-			strLine = strLine.Trim();
-			if(strLine.Length > 0 && !strLine.StartsWith("#"))
-			{
-				Console.WriteLine("> " + strLine);
-				Execute(strLine.Split(' ', StringSplitOptions.RemoveEmptyEntries));
-			}
+			Execute(strLine);
 		}
 		if(Engine.IsQuitting)
 		{
@@ -37,8 +31,27 @@ public static class Program
 		PlayerPrefs.Save();
 	}
 
-	static void Execute(string[] arrWord)
+	/// <summary>
+	/// Registers the scenes and prefabs and loads Logo.
+	/// </summary>
+	public static void Start()
 	{
+		Scenes.Register();
+		Engine.LoadScene("Logo");
+	}
+
+	/// <summary>
+	/// One command line.
+	/// </summary>
+	public static void Execute(string strLine)
+	{
+		strLine = strLine.Trim();
+		if(strLine.Length == 0 || strLine.StartsWith("#"))
+		{
+			return;
+		}
+		Console.WriteLine("> " + strLine);
+		string[] arrWord = strLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch(arrWord[0])
 		{
 			case "wait":
@@ -128,21 +141,9 @@ public static class Program
 		Console.WriteLine("== screen ==");
 		foreach(GameObject go in Engine.SceneObjects)
 		{
-			if(!go.activeInHierarchy || OffScreen(go.transform))
+			if(go.transform.parent == null)
 			{
-				continue;
-			}
-			if(go.GetComponent<UIButton>() != null)
-			{
-				Console.WriteLine(PathOf(go.transform) + ": (button)");
-			}
-			foreach(UIWidget widget in go.GetComponents<UIWidget>())
-			{
-				string strText = widget is UILabel ? ((UILabel)widget).text : widget is UISprite ? "[" + ((UISprite)widget).spriteName + "]" : null;
-				if(widget.enabled && widget.alpha > 0f && !string.IsNullOrEmpty(strText) && strText != "[]")
-				{
-					Console.WriteLine(PathOf(go.transform) + ": " + strText.Replace("\n", "\\n"));
-				}
+				ShowTree(go.transform);
 			}
 		}
 		string strBanner = GoogleMobileAds.Android.AndroidBannerClient.GetShownBanner();
@@ -158,18 +159,31 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The scripts park hidden widgets at 9999.
+	/// The scripts park hidden widgets at 9999, so those count as off the screen.
 	/// </summary>
-	static bool OffScreen(Transform t)
+	static void ShowTree(Transform t)
 	{
-		for(; t != null; t = t.parent)
+		GameObject go = t.gameObject;
+		if(!go.activeSelf || Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f)
 		{
-			if(Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f)
+			return;
+		}
+		if(go.GetComponent<UIButton>() != null)
+		{
+			Console.WriteLine(PathOf(t) + ": (button)");
+		}
+		foreach(UIWidget widget in go.GetComponents<UIWidget>())
+		{
+			string strText = widget is UILabel ? ((UILabel)widget).text : widget is UISprite ? "[" + ((UISprite)widget).spriteName + "]" : null;
+			if(widget.enabled && widget.alpha > 0f && !string.IsNullOrEmpty(strText) && strText != "[]")
 			{
-				return true;
+				Console.WriteLine(PathOf(t) + ": " + strText.Replace("\n", "\\n"));
 			}
 		}
-		return false;
+		for(int i = 0; i < t.childCount; i++)
+		{
+			ShowTree(t.GetChild(i));
+		}
 	}
 
 	static string PathOf(Transform t)

@@ -127,9 +127,13 @@ public class CAdsManager : MonoBehaviour {
             else if(nCurCnt >= 10)
                 GetComponent<CSocialManager>().ReportAchievement(7, 100);
 
+			// From the free-coins popup the ad pays its coins and starts its wait there.
+			if(m_goUIFree.activeSelf) {
+				m_goUIFree.GetComponent<CUIFreeManager>().FinishAds();
+			}
 			// nCnt was read before the increment, so a remainder of 4 marks the 5th, 10th, 15th
 			// watch and gets notice 102; every other watch gets 103.
-			if((nCnt % 5) == 4) {
+			else if((nCnt % 5) == 4) {
 				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice("34342", 102);
 			}
 			else {

@@ -96,6 +96,7 @@ public class CFXManager : MonoBehaviour {
 		
 		m_goSnow.GetComponent<ParticleSystem>().Pause();
 		m_goSnow.SetActive(false);
+		m_bIsSnow = false;
 	}
 	
 	public void PlayBang(Vector3 vecPoz)

@@ -287,6 +287,7 @@ public class CStageManager : MonoBehaviour {
 
         if(nStageIndex == 0) {
             m_bInitSnow = false;
+            m_fSnowFinish = -1f;
             m_goStage[nIndex] = GetRoadTree();
             ClearLandMarks();
         } else if(nStageIndex <= 2) {
@@ -354,6 +355,9 @@ public class CStageManager : MonoBehaviour {
                 break;
             case 3:
                 m_goStage[nIndex] = GetRoadIce();
+                // It snows over the whole ice stretch.
+                m_fSnowStart = fLandMarkRoadPoz;
+                m_fSnowFinish = fLandMarkRoadPoz + 6.4f * fChangeTime;
                 break;
             case 4:
                 m_goStage[nIndex] = GetRoadCorea(nStageSubIdx);

@@ -92,7 +92,7 @@ public class CUIPopupGacha : MonoBehaviour
 		m_nCharacterIdx = nGacha;
 		// Keys use four-digit padding, e.g. index 7 becomes "boost_speech_0007".
 		string strKey = "boost_speech_" + nGacha.ToString("0000");
-		m_goSpeechBubble.GetComponentInChildren<UILabel>().text = CLanguageManager.GetLanguage(strKey);
+		m_goSpeechBubble.GetComponentInChildren<UILabel>(true).text = CLanguageManager.GetLanguage(strKey);
 
 		strKey = "icon_player_" + nGacha.ToString("0000");
 		m_uiSpriteCharacter.spriteName = strKey;

@@ -114,7 +114,12 @@ namespace UnityEngine
 		/// </summary>
 		public T GetComponentInChildren<T>() where T : class
 		{
-			if(!activeInHierarchy)
+			return GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive) where T : class
+		{
+			if(!includeInactive && !activeInHierarchy)
 			{
 				return null;
 			}
@@ -125,7 +130,7 @@ namespace UnityEngine
 			}
 			for(int i = 0; i < m_transform.childCount; i++)
 			{
-				result = m_transform.GetChild(i).gameObject.GetComponentInChildren<T>();
+				result = m_transform.GetChild(i).gameObject.GetComponentInChildren<T>(includeInactive);
 				if(result != null)
 				{
 					return result;
