@@ -81,7 +81,7 @@ public class InProcessTests
 	}
 
 	[Fact]
-	public void StagesBringSnowOnIceLandmarksWithTheirSignAndTheSeaKraken()
+	public void TheRoadBringsSnowOnIceLandmarksWithTheirSignTheSeaKrakenCoinsAndBoost()
 	{
 		m_game.Run("button POPUP_HIDE;button PLAY_INGAME");
 		CStageManager cStage = GameObject.FindGameObjectWithTag("ObjectManager").GetComponent<CStageManager>();
@@ -122,6 +122,22 @@ public class InProcessTests
 		string strOutput = m_game.Run("wait 0.034");
 		Assert.Contains("Kraken01 Trigger", strOutput);
 		Assert.True(trKraken.localPosition.y > -3f);
+
+		// Running into the small coin takes it and sends it further up the road.
+		Transform trCoin = GameObject.FindGameObjectWithTag("ObjCoinSmall").transform;
+		float fCoinZ = trCoin.localPosition.z;
+		int nCoin = CSystemConfig.GetCoin();
+		goPlayer.transform.localPosition = new Vector3(0f, 0f, fCoinZ);
+		strOutput = m_game.Run("wait 0.017");
+		Assert.Contains("Sound: m_asCoin", strOutput);
+		Assert.Equal(nCoin + 1, CSystemConfig.GetCoin());
+		Assert.True(trCoin.localPosition.z >= fCoinZ + 30f);
+
+		// A full gauge fires the boost.
+		CUserInfo.SetBoostGage(21f);
+		strOutput = m_game.Run("wait 0.017");
+		Assert.Contains("Sound: m_asBoost", strOutput);
+		Assert.True(CUserInfo.IsBoost());
 		m_game.Run("release;button GO_TITLE");
 	}
 

@@ -349,7 +349,7 @@ namespace UnityEngine
 			{
 				foreach(FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					bool bSerialized = (field.IsPublic && !field.IsInitOnly && !field.IsNotSerialized) || field.IsDefined(typeof(SerializeField), false);
+					bool bSerialized = (field.IsPublic && !field.IsInitOnly && !field.IsDefined(typeof(NonSerializedAttribute), false)) || field.IsDefined(typeof(SerializeField), false);
 					if(bSerialized && IsSerializable(field.FieldType))
 					{
 						list.Add(field);
