@@ -70,13 +70,8 @@ namespace UnityEngine
 	/// </summary>
 	public class Texture2D : Texture
 	{
-		public int width;
-		public int height;
-
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
 		{
-			this.width = width;
-			this.height = height;
 		}
 
 		public void ReadPixels(Rect source, int destX, int destY)
@@ -89,20 +84,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Emits nothing; it only keeps whether it plays.
+	/// Emits nothing: there is nothing to draw.
 	/// </summary>
 	public class ParticleSystem : Component
 	{
-		bool m_bPlaying;
-
 		public float duration
 		{
 			get { return 1f; }
-		}
-
-		public bool isPlaying
-		{
-			get { return m_bPlaying; }
 		}
 
 		public void Simulate(float t)
@@ -111,12 +99,10 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			m_bPlaying = true;
 		}
 
 		public void Pause()
 		{
-			m_bPlaying = false;
 		}
 	}
 

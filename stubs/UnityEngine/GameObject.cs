@@ -166,9 +166,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// Only components on active objects are found, this object first, then up the parents.
+		/// </summary>
 		public T GetComponentInParent<T>() where T : class
 		{
-			for(Transform t = m_transform; t != null; t = t.parent)
+			for(Transform t = m_transform; t != null && activeInHierarchy; t = t.parent)
 			{
 				T result = t.gameObject.GetComponent<T>();
 				if(result != null)

@@ -19,11 +19,6 @@ namespace UnityEngine
 			get { return Engine.FrameSeconds * m_fTimeScale; }
 		}
 
-		public static float time
-		{
-			get { return (float)m_dTime; }
-		}
-
 		public static float timeScale
 		{
 			get { return m_fTimeScale; }

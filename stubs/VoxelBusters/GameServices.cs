@@ -12,9 +12,7 @@ namespace VoxelBusters.NativePlugins
 {
 	public enum eLeaderboardTimeScope
 	{
-		ALL_TIME,
-		TODAY,
-		WEEK
+		ALL_TIME
 	}
 
 	public class Score

@@ -62,7 +62,6 @@ namespace GoogleMobileAds.Android
 			}
 
 			m_bLoaded = true;
-			m_listener.FireAdLoaded();
 		}
 
 		public void ShowBannerView()

@@ -36,7 +36,6 @@ namespace GoogleMobileAds.Android
 			}
 
 			m_bLoaded = true;
-			m_listener.FireAdLoaded();
 		}
 
 		public bool IsLoaded()

@@ -10,7 +10,6 @@ namespace GoogleMobileAds.Api
 	{
 		private IGoogleMobileAdsBannerClient m_client;
 
-		public event EventHandler<EventArgs> AdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position)
@@ -32,11 +31,6 @@ namespace GoogleMobileAds.Api
 		public void Hide()
 		{
 			m_client.HideBannerView();
-		}
-
-		void IAdListener.FireAdLoaded()
-		{
-			AdLoaded?.Invoke(this, EventArgs.Empty);
 		}
 
 		void IAdListener.FireAdFailedToLoad(string strMessage)

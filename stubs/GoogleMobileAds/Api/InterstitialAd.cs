@@ -10,7 +10,6 @@ namespace GoogleMobileAds.Api
 	{
 		private IGoogleMobileAdsInterstitialClient m_client;
 
-		public event EventHandler<EventArgs> AdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 
 		public InterstitialAd(string adUnitId)
@@ -32,11 +31,6 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			m_client.ShowInterstitial();
-		}
-
-		void IAdListener.FireAdLoaded()
-		{
-			AdLoaded?.Invoke(this, EventArgs.Empty);
 		}
 
 		void IAdListener.FireAdFailedToLoad(string strMessage)

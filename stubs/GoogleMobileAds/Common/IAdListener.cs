@@ -4,8 +4,6 @@ namespace GoogleMobileAds.Common
 {
 	public interface IAdListener
 	{
-		void FireAdLoaded();
-
 		void FireAdFailedToLoad(string strMessage);
 	}
 }
