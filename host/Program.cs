@@ -74,6 +74,11 @@ public static class Program
 				Click(arrWord[1]);
 				break;
 			case "key":
+				if(arrWord.Length < 2 || arrWord[1] != "escape")
+				{
+					Console.WriteLine("unknown key");
+					break;
+				}
 				Engine.DeliverEscape();
 				Engine.Frame();
 				break;

@@ -80,6 +80,8 @@ public class JobTests
 			string strOutput = session.Run("wait 2;button PLAY_INGAME;show;press;wait 1;show;wait 1;show;release;wait 15;show");
 			string[] arrScreen = Session.Screens(strOutput);
 			Assert.Equal("Today's Character", Session.At(arrScreen[0], "Ready/m_goTodayCharacter/m_uiLabelTodayTitle"));
+			Assert.Null(Session.At(arrScreen[0], "banner"));
+			Assert.NotNull(Session.At(arrScreen[3], "banner"));
 			int nStart = Number(Session.At(arrScreen[0], SCORE));
 			int nScore1 = Number(Session.At(arrScreen[1], SCORE));
 			int nScore2 = Number(Session.At(arrScreen[2], SCORE));
