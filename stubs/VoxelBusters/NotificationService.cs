@@ -57,7 +57,6 @@ namespace VoxelBusters.NativePlugins
 
 	public class NotificationService
 	{
-		private NotificationType m_eNotificationTypes;
 		private int m_nLastID;
 		private readonly List<CrossPlatformNotification> m_listScheduled = new List<CrossPlatformNotification>();
 
@@ -78,14 +77,9 @@ namespace VoxelBusters.NativePlugins
 		{
 		}
 
-		internal NotificationType RegisteredNotificationTypes
-		{
-			get { return m_eNotificationTypes; }
-		}
-
+		// Nothing is delivered, so the types asked for change nothing.
 		public void RegisterNotificationTypes(NotificationType eTypes)
 		{
-			m_eNotificationTypes = eTypes;
 		}
 
 		// Keeps the notification until cancelled and returns a new id for it.

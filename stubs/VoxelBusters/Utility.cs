@@ -8,11 +8,8 @@ namespace VoxelBusters.Utility
 	[AttributeUsage(AttributeTargets.Field)]
 	public class EnumMaskFieldAttribute : Attribute
 	{
-		private readonly Type m_typeEnum;
-
 		public EnumMaskFieldAttribute(Type typeEnum)
 		{
-			m_typeEnum = typeEnum;
 		}
 	}
 
