@@ -1,15 +1,12 @@
 // The start: does what the Unity player does for this game. It registers the scenes and
 // prefabs, loads Logo, then reads one command a line from standard input (README lists them).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using VoxelBusters.NativePlugins;
 
 public static class Program
 {
-	static Dictionary<string, GameObject> m_dicButton = new Dictionary<string, GameObject>();
-
 	public static int Main(string[] args)
 	{
 		Run(Console.In);
@@ -61,14 +58,20 @@ public static class Program
 				Button(arrWord[1], arrWord.Length > 2 ? int.Parse(arrWord[2]) : 0);
 				break;
 			case "press":
-				Scenes.Accelerator.SendMessage("OnPress", true);
-				Engine.Frame();
+				if(Reachable(Scenes.Accelerator, "accelerator"))
+				{
+					Scenes.Accelerator.SendMessage("OnPress", true);
+					Engine.Frame();
+				}
 				break;
 			case "release":
-				Scenes.Accelerator.SendMessage("OnPress", false);
-				Scenes.Accelerator.SendMessage("OnClick");
-				Engine.DeliverMouseUp();
-				Engine.Frame();
+				if(Reachable(Scenes.Accelerator, "accelerator"))
+				{
+					Scenes.Accelerator.SendMessage("OnPress", false);
+					Scenes.Accelerator.SendMessage("OnClick");
+					Engine.DeliverMouseUp();
+					Engine.Frame();
+				}
 				break;
 			case "click":
 				Click(arrWord[1]);
@@ -95,8 +98,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A CCommonBtnManager for that COMMON_BTN and sub-index, touched as NGUI does: OnPress down
-	/// and up, then OnClick.
+	/// The scene's button with that COMMON_BTN and sub-index that is on the screen, touched as
+	/// NGUI does: OnPress down and up, then OnClick.
 	/// </summary>
 	static void Button(string strName, int nSubIndex)
 	{
@@ -106,21 +109,84 @@ public static class Program
 			Console.WriteLine("unknown button: " + strName);
 			return;
 		}
-		string strKey = eButton + " " + nSubIndex;
-		GameObject goButton;
-		if(!m_dicButton.TryGetValue(strKey, out goButton) || !goButton)
+		GameObject goButton = null;
+		foreach(GameObject go in Engine.SceneObjects)
 		{
-			goButton = new GameObject("Button " + strKey);
-			CCommonBtnManager cButton = goButton.AddComponent<CCommonBtnManager>();
-			cButton.m_nIndex = (int)eButton;
-			cButton.m_nSubIndex = nSubIndex;
-			m_dicButton[strKey] = goButton;
+			CCommonBtnManager cButton = go.GetComponent<CCommonBtnManager>();
+			if(cButton != null && cButton.m_nIndex == (int)eButton && cButton.m_nSubIndex == nSubIndex && OnScreen(go))
+			{
+				goButton = go;
+				break;
+			}
+		}
+		if(!Reachable(goButton, strName))
+		{
+			return;
 		}
 		Engine.RunPendingStarts();
 		goButton.SendMessage("OnPress", true);
 		goButton.SendMessage("OnPress", false);
 		goButton.SendMessage("OnClick");
 		Engine.Frame();
+	}
+
+	/// <summary>
+	/// Whether a finger reaches the object; if not, says so.
+	/// </summary>
+	static bool Reachable(GameObject go, string strName)
+	{
+		if(go != null && OnScreen(go))
+		{
+			return true;
+		}
+		Console.WriteLine("not on the screen: " + strName);
+		return false;
+	}
+
+	/// <summary>
+	/// Active, not parked off the screen, and inside the popup on top while a popup is open.
+	/// </summary>
+	static bool OnScreen(GameObject go)
+	{
+		if(!go.activeInHierarchy || Parked(go.transform))
+		{
+			return false;
+		}
+		foreach(GameObject goPopup in Scenes.Popups)
+		{
+			if(goPopup.activeInHierarchy && !Parked(goPopup.transform))
+			{
+				return Inside(go.transform, goPopup.transform);
+			}
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The scripts park hidden widgets at 9999: the object or one of its parents is there.
+	/// </summary>
+	static bool Parked(Transform t)
+	{
+		for(; t != null; t = t.parent)
+		{
+			if(Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	static bool Inside(Transform t, Transform tParent)
+	{
+		for(; t != null; t = t.parent)
+		{
+			if(t == tParent)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 	static void Click(string strName)

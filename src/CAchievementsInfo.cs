@@ -115,12 +115,14 @@ public static class CAchievementsInfo
 	}
 
 	/// <summary>
-	/// The achievement's text with {0} filled by the next target.
+	/// The achievement's text with {0} filled by the next target, or by the last level's target
+	/// past the last level.
 	/// </summary>
 	public static string GetDataComment(int nIndex)
 	{
 		string strKey = "GameAchievement" + nIndex.ToString("000");
-		return string.Format(CLanguageManager.GetLanguage(strKey), GetDataAchievementNextValue(nIndex));
+		int nLevel = System.Math.Min(GetAchievementLevel(nIndex), GetDataMaxLevel(nIndex) - 1);
+		return string.Format(CLanguageManager.GetLanguage(strKey), m_nTarget[nIndex][nLevel]);
 	}
 
 	public static int GetDataRewardType(int nIndex)

@@ -88,6 +88,8 @@ public class CLoadManager : MonoBehaviour
 		nData = SecurityPlayerPrefs.GetInt("DayCharacter", 0);
 		CUserInfo.SetDayCharacter( nData );
 
+		CUserInfo.SetNextAdsTime( SecurityPlayerPrefs.GetLong("NextAdsTime", 0L) );
+
 		// 캐릭터 정보
 		CCharactersInfo.Init();
 

@@ -210,22 +210,21 @@ public class CUIUpgradeManager : MonoBehaviour
 			int nLeftOption = CCharactersInfo.GetCharacterStateInfoOption(m_nPage, i);
 			if(nLeftOption > 0)
 			{
-				// The label is written only when the panel was hidden; if it is already active,
-				// the loop keeps scanning without updating the text.
+				// The first option found shows the panel, writes the label and ends the scan.
 				if(!m_goOption.activeSelf)
 				{
 					m_goOption.SetActive(true);
-					string strOption = "option_" + i.ToString("000");
-					if(i == 2)
-					{
-						m_uiLabelOption.text = CLanguageManager.GetLanguage(strOption);
-					}
-					else
-					{
-						m_uiLabelOption.text = CLanguageManager.GetLanguage(strOption) + nLeftOption.ToString();
-					}
-					break;
 				}
+				string strOption = "option_" + i.ToString("000");
+				if(i == 2)
+				{
+					m_uiLabelOption.text = CLanguageManager.GetLanguage(strOption);
+				}
+				else
+				{
+					m_uiLabelOption.text = CLanguageManager.GetLanguage(strOption) + nLeftOption.ToString();
+				}
+				break;
 			}
 			else
 			{

@@ -138,7 +138,7 @@ public class InProcessTests
 		strOutput = m_game.Run("wait 0.017");
 		Assert.Contains("Sound: m_asBoost", strOutput);
 		Assert.True(CUserInfo.IsBoost());
-		m_game.Run("release;button GO_TITLE");
+		m_game.Run("release;wait 30;button GO_TITLE");
 	}
 
 	[Fact]

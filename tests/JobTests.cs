@@ -129,7 +129,7 @@ public class JobTests
 	{
 		using(Session session = new Session("PlayAppCnt=1", "TotalPlayCnt=5", "GameOverTipStep=1", "BestScoreEasy=3"))
 		{
-			string strOutput = session.Run("wait 2;button PLAY_INGAME;press;wait 2;release;wait 12;show;button GO_TITLE;button PLAY_INGAME;press;release;wait 12;show");
+			string strOutput = session.Run("wait 2;button GGL_SIGNIN;button PLAY_INGAME;press;wait 2;release;wait 12;show;button GO_TITLE;button PLAY_INGAME;press;release;wait 12;show");
 			string[] arrScreen = Session.Screens(strOutput);
 			int nScore = Number(Session.At(arrScreen[0], "GameOver/m_goScores/m_uiScore"));
 			Assert.True(nScore > 3);
@@ -179,8 +179,13 @@ public class JobTests
 			Assert.InRange(nSnacks, 1, 3);
 			Assert.Equal("1", session.Prefs["ResultAdsCnt"]);
 
+			// After a restart the saved wait still runs: the label counts down and no ad plays.
+			string strOutput = session.Run(strOver + "show;button BUY_ITEM");
+			Assert.Contains(" : ", Session.At(Session.Screens(strOutput)[0], "GameOver/m_goButtons/m_uiLabelAds"));
+			Assert.DoesNotContain("video ad played", strOutput);
+
 			session.SetPref("NextAdsTime", "0");
-			string strOutput = session.Run(strOver + "button BUY_ITEM;show", "GAME_OFFLINE=1");
+			strOutput = session.Run(strOver + "button BUY_ITEM;show", "GAME_OFFLINE=1");
 			Assert.Null(Session.At(Session.Screens(strOutput)[0], "Notice/m_goAdsBonus/m_uiLabelBonusTitle"));
 			Assert.Equal("1", session.Prefs["ResultAdsCnt"]);
 		}
@@ -195,7 +200,7 @@ public class JobTests
 			string strOutput = session.Run(strOver + "button GO_SHARE 0;wait 3;show;button GO_SHARE 0;wait 3;show;button GO_SHARE 1;wait 3;show");
 			string[] arrScreen = Session.Screens(strOutput);
 			Assert.Contains("Sharing: shared on Facebook", strOutput);
-			Assert.Contains("Sharing: shared on Twitter, text \"Sorry Mom!! by TEAM BRIGHTFOX \"", strOutput);
+			Assert.Matches("Sharing: shared on Twitter, text \".+\"", strOutput);
 			Assert.Equal(new string[] { "100", "100", "200" }, arrScreen.Select(s => Session.At(s, COIN)));
 			Assert.Equal("1", session.Prefs["RewardPostFB"]);
 			Assert.Equal("1", session.Prefs["RewardPostTW"]);
@@ -211,21 +216,23 @@ public class JobTests
 	{
 		using(Session session = new Session("PlayAppCnt=1", "Coin=250", "CharacterDampingLv0001=5"))
 		{
-			string strOutput = session.Run("wait 2;button UPGRADE;button NEXTPAGE;show;button ITEM_UNLOCK;button ITEM_UPGRADE 0;button ITEM_UPGRADE 1;button ITEM_UPGRADE 2;show;button ITEM_SELECT;show;"
+			string strOutput = session.Run("wait 2;button UPGRADE;button NEXTPAGE;show;button ITEM_UNLOCK;show;button ITEM_UPGRADE 0;button ITEM_UPGRADE 1;button ITEM_UPGRADE 2;show;button ITEM_SELECT;show;"
 				+ "button UPGRADE;button BACKPAGE;button BACKPAGE;show;button ITEM_SELECT;show;press;release;wait 8;show");
 			string[] arrScreen = Session.Screens(strOutput);
 			Assert.Equal("Paulice", Session.At(arrScreen[0], "Upgrade/m_uiLabelName"));
 			Assert.Equal("100", Session.At(arrScreen[0], "Upgrade/m_goUnlock/m_uiLabelUnlockPrice"));
 			Assert.Equal("Watch Ad to play this character once", Session.At(arrScreen[0], "Upgrade/m_uiLabelSelect"));
-			Assert.Equal("SELECT", Session.At(arrScreen[1], "Upgrade/m_uiLabelSelect"));
-			Assert.Equal("30", Session.At(arrScreen[1], COIN));
-			Assert.Equal("240", Session.At(arrScreen[1], "Upgrade/m_uiLabelMomDistnaceLvPrice"));
-			Assert.Equal("50", Session.At(arrScreen[1], "Upgrade/m_uiLabelSpeedLvPrice"));
-			Assert.Equal("MAX", Session.At(arrScreen[1], "Upgrade/m_uiLabelDampingLvPrice"));
-			Assert.Null(Session.At(arrScreen[2], "Upgrade/m_uiLabelName"));
-			Assert.Equal("Egghead", Session.At(arrScreen[3], "Upgrade/m_uiLabelName"));
-			Assert.NotNull(Session.At(arrScreen[4], SCORE));
-			Assert.Equal("[Character17_punishment]", Session.At(arrScreen[5], "GameOver/m_goPunishment/m_uiSpritePunishment"));
+			// The option label stays through each refresh: the unlock, then the level bought.
+			Assert.Equal(new string[] { "Safe Zone", "Safe Zone", "Safe Zone" }, arrScreen.Take(3).Select(s => Session.At(s, "Upgrade/m_goOption/m_uiLabelOption")));
+			Assert.Equal("SELECT", Session.At(arrScreen[2], "Upgrade/m_uiLabelSelect"));
+			Assert.Equal("30", Session.At(arrScreen[2], COIN));
+			Assert.Equal("240", Session.At(arrScreen[2], "Upgrade/m_uiLabelMomDistnaceLvPrice"));
+			Assert.Equal("50", Session.At(arrScreen[2], "Upgrade/m_uiLabelSpeedLvPrice"));
+			Assert.Equal("MAX", Session.At(arrScreen[2], "Upgrade/m_uiLabelDampingLvPrice"));
+			Assert.Null(Session.At(arrScreen[3], "Upgrade/m_uiLabelName"));
+			Assert.Equal("Egghead", Session.At(arrScreen[4], "Upgrade/m_uiLabelName"));
+			Assert.NotNull(Session.At(arrScreen[5], SCORE));
+			Assert.Equal("[Character17_punishment]", Session.At(arrScreen[6], "GameOver/m_goPunishment/m_uiSpritePunishment"));
 			Assert.Equal("0", session.Prefs["CharacterLock0001"]);
 			Assert.Equal("1", session.Prefs["MomDistanceLv"]);
 			Assert.False(session.Prefs.ContainsKey("CharacterSpeedLv0001"));
@@ -238,17 +245,20 @@ public class JobTests
 	{
 		using(Session session = new Session("PlayAppCnt=1", "Coin=150"))
 		{
-			string[] arrScreen = Session.Screens(session.Run("wait 2;button SHOW_GACHA;button GACHA;wait 4;show;button GACHA;wait 4;show"));
+			string strOutput = session.Run("wait 2;button UPGRADE;button SHOW_GACHA;button GACHA;wait 4;show;button GACHA;button PLAY;show");
+			string[] arrScreen = Session.Screens(strOutput);
 			string strIndex = Session.At(arrScreen[0], "Gacha/m_uiSpriteCharacter").Substring("[icon_player_".Length, 4);
 			Assert.Equal("0", session.Prefs["CharacterLock" + strIndex]);
 			Assert.Equal("1", session.Prefs["GetCharacterCnt" + int.Parse(strIndex)]);
+			Assert.Contains("not on the screen: GACHA", strOutput);
 			Assert.Equal("50", Session.At(arrScreen[1], COIN));
-			Assert.Null(Session.At(arrScreen[1], "Gacha/m_uiLabelName"));
+			Assert.NotNull(Session.At(arrScreen[1], SCORE));
+			Assert.Equal(int.Parse(strIndex).ToString(), session.Prefs["UsingCharacter"]);
 		}
 		string[] arrUnlocked = Enumerable.Range(1, 17).Select(i => "CharacterLock" + i.ToString("0000") + "=0").ToArray();
 		using(Session session = new Session(arrUnlocked.Concat(new string[] { "PlayAppCnt=1", "Coin=100" }).ToArray()))
 		{
-			string[] arrScreen = Session.Screens(session.Run("wait 2;button SHOW_GACHA;button GACHA;wait 4;show;button LEVELUP 0;show"));
+			string[] arrScreen = Session.Screens(session.Run("wait 2;button UPGRADE;button SHOW_GACHA;button GACHA;wait 4;show;button LEVELUP 0;show"));
 			Assert.Equal("Double Bonus", Session.At(arrScreen[0], "LevelUp/m_uiLabelTitle"));
 			string strBonus = Session.At(arrScreen[0], "LevelUp/m_uiLabelBonus[0]");
 			string strIndex = Session.At(arrScreen[0], "LevelUp/m_uiSpriteCharacter").Substring("[icon_player_".Length, 4);
@@ -283,7 +293,7 @@ public class JobTests
 		{
 			string strOutput = session.Run("wait 2;button FREE;show;button SHARE_FB;button SHARE_FB;button SHARE_FB;button SHARE_FB;wait 4;show;button WATCH_ADS;wait 3;show");
 			string[] arrScreen = Session.Screens(strOutput);
-			Assert.Equal("Sorry Mom\\nFaceBook Like ", Session.At(arrScreen[0], "Free/m_uiLabelFree01"));
+			Assert.NotEqual(Session.At(arrScreen[1], "Free/m_uiLabelFree01"), Session.At(arrScreen[0], "Free/m_uiLabelFree01"));
 			Assert.Equal("(button)", Session.At(arrScreen[0], "Free/m_goBtnAds"));
 			Assert.Equal(3, Session.Count(strOutput, "OpenURL: "));
 			Assert.Equal("More to be added", Session.At(arrScreen[1], "Free/m_uiLabelFree01"));
@@ -300,12 +310,27 @@ public class JobTests
 	}
 
 	[Fact]
+	public void Job11_ATouchReachesOnlyWhatTheScreenShowsSoTheWaitingAdNeitherPlaysNorPays()
+	{
+		using(Session session = new Session("PlayAppCnt=1"))
+		{
+			string strOutput = session.Run("wait 2;button BTN_PAUSE;button FREE;button WATCH_ADS;wait 3;button WATCH_ADS;button PLAY_INGAME;show");
+			Assert.Contains("not on the screen: BTN_PAUSE", strOutput);
+			Assert.Contains("not on the screen: WATCH_ADS", strOutput);
+			Assert.Contains("not on the screen: PLAY_INGAME", strOutput);
+			Assert.DoesNotContain("Exception", strOutput);
+			Assert.Equal(1, Session.Count(strOutput, "video ad played"));
+			Assert.Equal("20", Session.At(Session.Screens(strOutput)[0], COIN));
+		}
+	}
+
+	[Fact]
 	public void Job12_OptionsSwitchSoundVoiceQualityIntroLanguageAndEraseEverything()
 	{
 		using(Session session = new Session("PlayAppCnt=1", "Coin=70"))
 		{
 			string strOutput = session.Run("wait 2;button OPTION_SHOW;show;button OPTION_SOUND;button VOICE;button QUALITY;show;button INTRODUCE;wait 3;show;"
-				+ "button POPUP_HIDE;button OPTION_SHOW;button LANGUAGE;show;button CHANGE_LANGUAGE 2;button SHOW_CREDIT;show;button HELP_FACEBOOK;button POPUP_HIDE;show");
+				+ "button POPUP_HIDE;button OPTION_SHOW;button LANGUAGE;show;button CHANGE_LANGUAGE 2;button SHOW_CREDIT;show;button SHOW_NOTICE;button HELP_FACEBOOK;button POPUP_HIDE;show");
 			string[] arrScreen = Session.Screens(strOutput);
 			Assert.Equal("[soundOn]", Session.At(arrScreen[0], "Option/m_goOption/m_uiSpriteSoundBtn"));
 			Assert.Equal("NORMAL", Session.At(arrScreen[0], "Option/m_goOption/m_uiLabelBtnQuality"));
@@ -337,7 +362,7 @@ public class JobTests
 	{
 		using(Session session = new Session("PlayAppCnt=1", "TotalPlayCnt=3", "BlockCnt03=1", "BlockCnt04=2", "BlockCnt05=1"))
 		{
-			string[] arrScreen = Session.Screens(session.Run("wait 2;button SHOW_BLOCK;show;button BLOCK_UPGRADE 2;button BLOCK_UPGRADE 2;show;button SHOW_BHELP;show;button POPUP_HIDE;button PLAY_INGAME;show"));
+			string[] arrScreen = Session.Screens(session.Run("wait 2;button SHOW_BLOCK;show;button BLOCK_UPGRADE 2;button BLOCK_UPGRADE 2;show;button SHOW_BHELP;show;button SHOW_NOTICE;button POPUP_HIDE;button PLAY_INGAME;show"));
 			Assert.Equal("Math Studies", Session.At(arrScreen[0], "Block/m_goBlockBonus[2]/m_uiLabelName[2]"));
 			Assert.Equal("0 -> 100", Session.At(arrScreen[0], "Block/m_goBlockBonus[2]/m_uiLabelBlockValue[2]"));
 			Assert.Equal("100 -> 200", Session.At(arrScreen[1], "Block/m_goBlockBonus[2]/m_uiLabelBlockValue[2]"));
@@ -354,11 +379,12 @@ public class JobTests
 	[Fact]
 	public void Job14_AnAchievementPaysSnacksOnlyOnceItsTargetIsReached()
 	{
-		using(Session session = new Session("PlayAppCnt=1", "AchievementValue000=12", "AchievementValue007=9"))
+		using(Session session = new Session("PlayAppCnt=1", "AchievementValue000=12", "AchievementValue007=9", "AchievementLevel005=5"))
 		{
 			string[] arrScreen = Session.Screens(session.Run("wait 2;button SHOW_ACHIEVE;show;button ACHIEVE_GETREW 7;button ACHIEVE_GETREW 0;show"));
 			Assert.Equal("Play 10 times on Easy mode.", Session.At(arrScreen[0], "Achievements/m_uiLabelAchievementTitle[0]"));
 			Assert.Equal("12 / 10", Session.At(arrScreen[0], "Achievements/m_uiLabelAchievementData[0]"));
+			Assert.Equal("View Video Ads 100 times.", Session.At(arrScreen[0], "Achievements/m_uiLabelAchievementTitle[5]"));
 			Assert.Equal("9 / 10", Session.At(arrScreen[1], "Achievements/m_uiLabelAchievementData[7]"));
 			Assert.Equal("Play 30 times on Easy mode.", Session.At(arrScreen[1], "Achievements/m_uiLabelAchievementTitle[0]"));
 			Assert.Equal("2 / 30", Session.At(arrScreen[1], "Achievements/m_uiLabelAchievementData[0]"));

@@ -192,11 +192,14 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Calls the method of that name on every script of this object, with the value when the
-		/// method takes one. Unlike Unity it also reaches an inactive object, so the start can
-		/// touch a button its scene keeps hidden.
+		/// method takes one; an inactive object gets no message.
 		/// </summary>
 		public void SendMessage(string methodName, object value = null)
 		{
+			if(!activeInHierarchy)
+			{
+				return;
+			}
 			foreach(Component component in m_listComponent.ToArray())
 			{
 				if(component is MonoBehaviour)

@@ -1,6 +1,7 @@
 // Stand-in for the VoxelBusters native-plugin kit: GameServices (sign-in, leaderboards and
 // achievements). Reported scores and achievement progress are kept in a small text file next
-// to the player prefs (Engine.PrefsPath + ".services"), so they survive a restart.
+// to the player prefs (Engine.PrefsPath + ".services"), so they survive a restart. Reports and
+// loads fail, through their callbacks, unless the local player is signed in on an online device.
 
 using System;
 using System.Collections.Generic;
@@ -87,9 +88,16 @@ namespace VoxelBusters.NativePlugins
 
 		public int MaxResults { get; set; }
 
-		// Calls back at once with the kept scores of this board (best first) and the local user's score.
+		// Calls back at once with the kept scores of this board (best first) and the local user's score;
+		// on failure with no scores and a score of rank 0 that names the board.
 		public void LoadPlayerCenteredScores(Action<Score[], Score, string> onCompletion)
 		{
+			string strError = m_gameServices.Unreachable("loading the scores of " + m_strGlobalID);
+			if (strError != null)
+			{
+				onCompletion?.Invoke(null, new Score(m_strGlobalID, 0, 0), strError);
+				return;
+			}
 			long[] arrValues = m_gameServices.GetScores(m_strGlobalID);
 			IEnumerable<long> sorted = arrValues.OrderByDescending(lValue => lValue);
 			if (MaxResults > 0)
@@ -141,6 +149,12 @@ namespace VoxelBusters.NativePlugins
 
 		public void ReportScoreWithGlobalID(string strGlobalID, long lScore, Action<bool, string> onCompletion)
 		{
+			string strError = Unreachable("reporting score " + lScore + " to " + strGlobalID);
+			if (strError != null)
+			{
+				onCompletion?.Invoke(false, strError);
+				return;
+			}
 			Load();
 			m_listScores.Add(new KeyValuePair<string, long>(strGlobalID, lScore));
 			Save();
@@ -151,6 +165,12 @@ namespace VoxelBusters.NativePlugins
 		// Progress never goes back: the highest percent reported for an achievement is kept.
 		public void ReportProgressWithGlobalID(string strGlobalID, double dPercent, Action<bool, string> onCompletion)
 		{
+			string strError = Unreachable("reporting progress for " + strGlobalID);
+			if (strError != null)
+			{
+				onCompletion?.Invoke(false, strError);
+				return;
+			}
 			Load();
 			double dKept;
 			if (!m_dictAchievementPercents.TryGetValue(strGlobalID, out dKept))
@@ -169,6 +189,12 @@ namespace VoxelBusters.NativePlugins
 
 		public void LoadAchievements(Action<Achievement[], string> onCompletion)
 		{
+			string strError = Unreachable("loading the achievements");
+			if (strError != null)
+			{
+				onCompletion?.Invoke(null, strError);
+				return;
+			}
 			Load();
 			Achievement[] arrAchievements = m_listAchievementIDs.Select(strID => new Achievement(strID, m_dictAchievementPercents[strID])).ToArray();
 			onCompletion?.Invoke(arrAchievements, null);
@@ -201,6 +227,25 @@ namespace VoxelBusters.NativePlugins
 				UnityEngine.Debug.Log("  " + strID + ": " + (arrValues.Length == 0 ? "(no scores)" : string.Join(", ", arrValues)));
 			}
 			onCompletion?.Invoke(null);
+		}
+
+		// Null when the service can be reached; else prints why the action failed and returns it.
+		internal string Unreachable(string strAction)
+		{
+			string strError = null;
+			if (UnityEngine.Application.internetReachability == UnityEngine.NetworkReachability.NotReachable)
+			{
+				strError = "The device is offline.";
+			}
+			else if (!m_localUser.IsAuthenticated)
+			{
+				strError = "The local player is not signed in.";
+			}
+			if (strError != null)
+			{
+				UnityEngine.Debug.Log("GameServices: " + strAction + " failed. " + strError);
+			}
+			return strError;
 		}
 
 		// Kept scores of one board, in the order they were reported.
