@@ -163,18 +163,26 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The scripts park hidden widgets at 9999: the object or one of its parents is there.
+	/// The object or one of its parents is parked off the screen.
 	/// </summary>
 	static bool Parked(Transform t)
 	{
 		for(; t != null; t = t.parent)
 		{
-			if(Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f)
+			if(ParkedHere(t))
 			{
 				return true;
 			}
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// The scripts park hidden widgets at 9999.
+	/// </summary>
+	static bool ParkedHere(Transform t)
+	{
+		return Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f;
 	}
 
 	static bool Inside(Transform t, Transform tParent)
@@ -230,12 +238,12 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The scripts park hidden widgets at 9999, so those count as off the screen.
+	/// What is shown below t; parked widgets count as off the screen.
 	/// </summary>
 	static void ShowTree(Transform t)
 	{
 		GameObject go = t.gameObject;
-		if(!go.activeSelf || Math.Abs(t.localPosition.x) >= 5000f || Math.Abs(t.localPosition.y) >= 5000f)
+		if(!go.activeSelf || ParkedHere(t))
 		{
 			return;
 		}
