@@ -96,7 +96,8 @@ public class CAdsManager : MonoBehaviour {
 			else
 				m_bIsWatchingAds = false;
 		}
-		m_bIsWatchingAds = false;
+		else
+			m_bIsWatchingAds = false;
 	}
 
 	private void OnAdsShowResultCallBack(UnityEngine.Advertisements.ShowResult result)

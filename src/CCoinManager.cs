@@ -67,7 +67,7 @@ public class CCoinManager : MonoBehaviour {
 	
 	public void UpdateAddCoin(int nCoin)
 	{
-		int nResult = CSystemConfig.AddCoin(m_nCoin);
+		int nResult = CSystemConfig.AddCoin(nCoin);
 		m_uiLabelCoin.text = nResult.ToString();
 	}
 	#endregion

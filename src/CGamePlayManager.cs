@@ -607,10 +607,9 @@ public class CGamePlayManager : MonoBehaviour {
 
 					if (CUserInfo.GetGameLevel() == 0 || CUserInfo.GetGameLevel() == 1)
 					{
-						// The check compares against one frame's worth of max speed, so the ramp
-						// ends almost at once and then snaps acceleration to m_fMaxSpeed before
-						// switching to running.
-						if (m_fAcceleration < fDeltaTime * m_fMaxSpeed)
+						// Speeds up by m_fGoSpeed a second until m_fMaxSpeed, then switches to
+						// running at m_fMaxSpeed.
+						if (m_fAcceleration < m_fMaxSpeed)
 						{
 							m_fAcceleration += (fDeltaTime * m_fGoSpeed);
 						}

@@ -588,7 +588,7 @@ public class CLanguageManager : MonoBehaviour {
 
 		m_dicStringTable.Add("Btn_Ads_000", "Free Gift\n\n");
 		m_dicStringTable.Add("Btn_Ads_001", "Watch Ads\nGet\nSnack\n");
-		m_dicStringTable.Add("Btn_Ads_002", "Next\u0008Bouns\n");
+		m_dicStringTable.Add("Btn_Ads_002", "Next\nBouns\n");
 		m_dicStringTable.Add("Btn_Gacha", "Draw\n\nCharacter" );
 
 		m_dicStringTable.Add("GachaLevelUpTitle", "Double Bonus" );

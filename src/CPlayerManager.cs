@@ -93,14 +93,9 @@ public class CPlayerManager : MonoBehaviour {
 			StartCoroutine("ComeBack");
 		}
 		
-		// Obstacles are ignored while boosting or during boost stop.
-		if(!CUserInfo.IsBoost() && !CUserInfo.IsBoostStop())
+		// Obstacles are ignored while boosting, during boost stop and in never-die mode.
+		if(!CUserInfo.IsBoost() && !CUserInfo.IsBoostStop() && !Config.IsNeverDie())
 		{
-			// In never-die mode this return leaves the whole method, so coin and kraken triggers
-			// are skipped as well.
-			if(Config.IsNeverDie())
-				return;
-			
 			if(col.tag.Equals("ColSide"))
 			{
 				if(GameObject.FindGameObjectWithTag("GamePlay").GetComponent<CGamePlayManager>().IsWaitAgain())

@@ -243,6 +243,9 @@ public class CPopupManager : MonoBehaviour {
 		else if(m_goPopupBlock.activeSelf) {
 			return 6;
 		} 		
+		else if(m_goPopupAchievements.activeSelf) {
+			return 7;
+		}
 		return 0;
 	}
 

@@ -165,7 +165,7 @@ public class CRoadManager : MonoBehaviour {
 				else if (i == 1) 
 					posX = UnityEngine.Random.Range(-2.5f, -4.0f);
 				else 
-					posX -= UnityEngine.Random.Range(3.0f, 5.0f);
+					posX = System.Math.Min(posX, 0.0f) - UnityEngine.Random.Range(3.0f, 5.0f);
 				
 				goIceTree.transform.parent = this.transform;
 				goIceTree.transform.localPosition = new Vector3(posX, 0.0f, posZ);

@@ -221,7 +221,7 @@ public class CSocialManager : MonoBehaviour {
 	// Load scores finished delegate
 	private void OnLoadScoresFinished (VoxelBusters.NativePlugins.Score[] _scores, VoxelBusters.NativePlugins.Score _localUserScore, string _error)
 	{ 
-		string strID = _localUserScore.LeaderboardGlobalID;
+		string strID = _localUserScore != null ? _localUserScore.LeaderboardGlobalID : string.Empty;
 		int nID = 0;
 		for(int j = 0; j < m_leaderboardGIDList.Length; j++) {
 			if(strID.Equals(m_leaderboardGIDList[j])) { 

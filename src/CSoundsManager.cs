@@ -83,6 +83,8 @@ public class CSoundsManager : MonoBehaviour
 
     public void PlayGameOverByMom()
     {
+		PlayFX(m_asGameOverByMom);
+
         PlayVoice( 6 );
     }
 

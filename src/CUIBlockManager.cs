@@ -247,10 +247,14 @@ public class CUIBlockManager : MonoBehaviour
 		
 		if(bResult)
 		{
-			// Spends all four slots regardless of how many food types are needed, unlike the check
-			// above.
+			// Spends only the needed food types, the slots the check above counted.
 			for(int i = 0; i < 4; ++i)
 			{
+				if(i >= CBlockBonusInfo.GetBlockBonusNeedBlockTypeCnt(nBlockIndex))
+				{
+					break;
+				}
+				
 				nBlockType = CBlockBonusInfo.GetBlockBonusNeedBlockType(nBlockIndex, i);
 				nNeedCnt = CBlockBonusInfo.GetNeedBlockCnt(nBlockIndex, i, nLv);
 				CBlockBonusInfo.UseBlockCnt(nBlockType, nNeedCnt);

@@ -138,6 +138,8 @@ public class CUIGameOverManager : MonoBehaviour {
 		texture.ReadPixels(new Rect(x1, y1, width, height), 0, 0);
 		texture.Apply();
 
+		if (m_texFinish != null)
+			Destroy(m_texFinish);
 		m_texFinish = texture;
 		texture = null;
 

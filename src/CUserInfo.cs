@@ -460,12 +460,8 @@ public static class CUserInfo
 		m_fEventCoin = ZalneRen.EncryptionFloat(fBonus);
 	}
 	
-	/// <summary>
-	/// Rounded to two decimals: the float key can leave 1.0 as 0.999998, which the coin counts
-	/// would truncate to 0.
-	/// </summary>
 	public static float GetEvnetCoin()
 	{
-		 return (float)System.Math.Round(ZalneRen.DecryptionFloat(m_fEventCoin), 2);
+		 return ZalneRen.DecryptionFloat(m_fEventCoin);
 	}
 }

@@ -75,14 +75,18 @@ public static class ZalneRen
 		return nResult;
 	}	 
 
+	/// <summary>
+	/// XOR of the bits with the float key's bits, like the int pair, so the value reads back
+	/// exactly.
+	/// </summary>
 	public static float EncryptionFloat(float fValue)
 	{	
-		float nResult = (fValue + GetFloatKey());
+		float nResult = BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
 		return nResult;
 	}
 	public static float DecryptionFloat(float fValue)
 	{	
-		float nResult = (fValue - GetFloatKey());
+		float nResult = BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
 		return nResult;
 	}
 }        // ZalneRen

@@ -81,6 +81,27 @@ public class InProcessTests
 	}
 
 	[Fact]
+	public void Job04_LettingGoOffTheAcceleratorStopsTheChild()
+	{
+		m_game.Run("button POPUP_HIDE;button GO_TITLE;button PLAY_INGAME;press;wait 1");
+		// The finger ends off the button: the game takes the frame's mouse-up in its Update, then
+		// NGUI sends the press-up, and no click follows.
+		Engine.DeliverMouseUp();
+		Engine.Frame();
+		Scenes.Accelerator.SendMessage("OnPress", false);
+		string[] arrScreen = Session.Screens(m_game.Run("wait 1.5;show;wait 0.5;show;wait 15;button GO_TITLE"));
+		string strScore = Session.At(arrScreen[0], "CommonInGame/m_uiLabelScore");
+		Assert.NotNull(strScore);
+		Assert.Equal(strScore, Session.At(arrScreen[1], "CommonInGame/m_uiLabelScore"));
+	}
+
+	[Fact]
+	public void AMaskedFloatReadsBackExactly()
+	{
+		Assert.Equal(0.1f, ZalneRen.DecryptionFloat(ZalneRen.EncryptionFloat(0.1f)));
+	}
+
+	[Fact]
 	public void TheRoadBringsSnowOnIceLandmarksWithTheirSignTheSeaKrakenCoinsAndBoost()
 	{
 		m_game.Run("button POPUP_HIDE;button PLAY_INGAME");

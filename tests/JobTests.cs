@@ -86,6 +86,8 @@ public class JobTests
 			int nScore1 = Number(Session.At(arrScreen[1], SCORE));
 			int nScore2 = Number(Session.At(arrScreen[2], SCORE));
 			Assert.True(nStart < nScore1 && nScore1 < nScore2);
+			// The child speeds up over the first second, so it covers less ground than in the next.
+			Assert.True((nScore1 - nStart) * 4 < (nScore2 - nScore1) * 3);
 			Assert.Contains("Sound: m_asVoiceEng[6]", strOutput);
 			Assert.Equal("[Character00_punishment]", Session.At(arrScreen[3], "GameOver/m_goPunishment/m_uiSpritePunishment"));
 			Assert.True(Number(Session.At(arrScreen[3], "GameOver/m_goScores/m_uiScore")) >= nScore2);
@@ -146,17 +148,19 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_ReviewPromptComesOnThe14thPlayOfTheDayAndTakesEitherAnswer()
+	public void Job05_GameOverTipsVaryAndTheReviewPromptComesOnThe14thPlayOfTheDay()
 	{
-		string strPlays = "wait 2" + string.Concat(Enumerable.Repeat(";button PLAY_INGAME;press;release;wait 8;button GO_TITLE", 13)) + ";button PLAY_INGAME;press;release;wait 8;show";
+		string strPlays = "wait 2" + string.Concat(Enumerable.Repeat(";button PLAY_INGAME;press;release;wait 8;show;button GO_TITLE", 13)) + ";button PLAY_INGAME;press;release;wait 8;show";
 		foreach(int nAnswer in new int[] { 0, 1 })
 		{
-			using(Session session = new Session("PlayAppCnt=1", "TotalPlayCnt=3"))
+			using(Session session = new Session("PlayAppCnt=1", "TotalPlayCnt=3", "GameOverTipStep=1"))
 			{
 				string strOutput = session.Run(strPlays + ";button GOTO_REVIEW " + nAnswer + ";show");
 				string[] arrScreen = Session.Screens(strOutput);
-				Assert.Equal("Remind me later", Session.At(arrScreen[0], "CartoonNotice/m_goCartoonNotice[0]/m_uiLabelReview[4]"));
-				Assert.Null(Session.At(arrScreen[1], "CartoonNotice/m_goCartoonNotice[0]/m_uiLabelReview[4]"));
+				// EASY draws each game over's tip from all three.
+				Assert.True(arrScreen.Take(13).Select(s => Session.At(s, "GameOver/m_goMsg/m_goTipMain/m_uiTipMain")).Distinct().Count() > 1);
+				Assert.Equal("Remind me later", Session.At(arrScreen[13], "CartoonNotice/m_goCartoonNotice[0]/m_uiLabelReview[4]"));
+				Assert.Null(Session.At(arrScreen[14], "CartoonNotice/m_goCartoonNotice[0]/m_uiLabelReview[4]"));
 				Assert.Equal(nAnswer == 0 ? "1" : "2", session.Prefs["ReviewStat"]);
 				Assert.Equal(nAnswer == 0, strOutput.Contains("OpenURL: https://play.google.com/store/apps/details?id=YOUR_APP_PACKAGE_ID"));
 			}

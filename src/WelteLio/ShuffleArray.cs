@@ -1,6 +1,8 @@
 namespace WelteLio {
 	class ShuffleArray {
 		private int[] arrInt;
+		// One generator for every shuffle, so shuffles in quick succession differ.
+		private static System.Random rnd = new System.Random();
 
 		public ShuffleArray() {
 		}
@@ -25,8 +27,6 @@ namespace WelteLio {
 		int[] ArrayShuffle(int[] arrInt) {
 			int length = arrInt.Length;
 			int nRnd, nTmp;
-
-			System.Random rnd = new System.Random();
 
 			for(int i = 0; i < length; i ++) {
 				// Picks from i..length-1, e.g. length 5 and i 2 gives 2..4.
