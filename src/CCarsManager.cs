@@ -29,7 +29,7 @@ public class CCarsManager : MonoBehaviour {
             Direction.Normalize();
             // The speed cap is re-applied once per new play, whenever the total play count
             // changes.
-            if(nPlayCnt != CSystemConfig.GetTotlaPlayCnt()) {
+            if(nPlayCnt != CSystemConfig.GetTotalPlayCnt()) {
                 CheckSafeZone();
             }
 
@@ -79,7 +79,7 @@ public class CCarsManager : MonoBehaviour {
     /// </summary>
     public void CheckSafeZone()
     {
-        nPlayCnt = CSystemConfig.GetTotlaPlayCnt();
+        nPlayCnt = CSystemConfig.GetTotalPlayCnt();
         // Game level 10 always keeps the full speed set in Action.
         if(CUserInfo.GetGameLevel() == 10) {
             return;

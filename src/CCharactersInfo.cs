@@ -923,7 +923,7 @@ public class CCharactersInfo : MonoBehaviour {
 		return nStat;
 	}
 	
-	public static int GetLevelUpStateTypeLength(int nIndex)
+	public static int GetLevelUpStatsTypeLength(int nIndex)
 	{
 		if( nIndex >= m_nLevelUpStats.Length )
 			return -1;

@@ -52,7 +52,7 @@ public class CCoinManager : MonoBehaviour {
 		SetNextPosition();
 		
 		// The cast truncates, e.g. 1*1.5 gives 1 and 5*1.5 gives 7.
-		int nCoin = (int)(m_nCoin*CUserInfo.GetEvnetCoin());
+		int nCoin = (int)(m_nCoin*CUserInfo.GetEventCoin());
 		
 		int nResult = CSystemConfig.AddCoin(nCoin);
 		m_uiLabelCoin.text = nResult.ToString();

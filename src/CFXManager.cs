@@ -54,10 +54,10 @@ public class CFXManager : MonoBehaviour {
 		if(!m_goFootPrint[m_nFootPrintIndex].activeSelf)
 			m_goFootPrint[m_nFootPrintIndex].SetActive(true);
 		
-		Vector3 vecFrootPrintPoz = vecPoz;
+		Vector3 vecFootPrintPoz = vecPoz;
 		// Footprints always sit at height 0.5, whatever the y of the given position.
-		vecFrootPrintPoz.y = 0.5f;
-		m_goFootPrint[m_nFootPrintIndex].transform.localPosition = vecFrootPrintPoz;	
+		vecFootPrintPoz.y = 0.5f;
+		m_goFootPrint[m_nFootPrintIndex].transform.localPosition = vecFootPrintPoz;	
 		StartCoroutine(PlayFootPrint(m_nFootPrintIndex));
 		
 		m_nFootPrintIndex++;

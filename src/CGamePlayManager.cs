@@ -89,7 +89,7 @@ public class CGamePlayManager : MonoBehaviour {
 	private float m_fMomTime;
 	private bool m_bMomStart;
 	private int m_nScore;
-	private float m_fDistanceIntarval;
+	private float m_fDistanceInterval;
 	private int m_nAgainCnt;
 	private bool m_bWaitAgain;
 	private int m_nBreakCnt;
@@ -100,7 +100,7 @@ public class CGamePlayManager : MonoBehaviour {
 	private float m_fGoSpeed = 5;
 
 	//Boost
-	private float m_fBootSpeed;
+	private float m_fBoostSpeed;
 
 	//DayNight
 	public Light m_lightMain;
@@ -281,7 +281,7 @@ public class CGamePlayManager : MonoBehaviour {
 		}
 
 		// Module Assemble
-		m_fDistanceIntarval = 265;
+		m_fDistanceInterval = 265;
 
 		// Game Process
 		StartCoroutine("GameProcess");
@@ -527,12 +527,12 @@ public class CGamePlayManager : MonoBehaviour {
 		CUserInfo.SetIsBoost(false);
 		m_goMainCamera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>().enabled = false;
 		
-		m_fBootSpeed = CUserInfo.GetBoostSpeed();
+		m_fBoostSpeed = CUserInfo.GetBoostSpeed();
 		
 		// Boost speed is kept at least 1 above the character's max speed.
-		if (m_fBootSpeed <= m_fMaxSpeed + 1f)
+		if (m_fBoostSpeed <= m_fMaxSpeed + 1f)
 		{
-			m_fBootSpeed = m_fMaxSpeed + 1f;
+			m_fBoostSpeed = m_fMaxSpeed + 1f;
 		}
 		
 		CUserInfo.SetIsBoostStop(false);
@@ -667,7 +667,7 @@ public class CGamePlayManager : MonoBehaviour {
 				// Boost
 				if (CUserInfo.IsBoost() == true)
 				{
-					m_fAcceleration = m_fBootSpeed;
+					m_fAcceleration = m_fBoostSpeed;
 				}
 				
 				
@@ -1069,9 +1069,9 @@ public class CGamePlayManager : MonoBehaviour {
 				{
 					// Maps the gage 0..20 onto a needle angle from 135 down to -135 degrees, e.g.
 					// a gage of 10 gives 0 degrees.
-					float fRatation = ((fBoostValue / 20f) * 270f) * -1f + 135f;
+					float fRotation = ((fBoostValue / 20f) * 270f) * -1f + 135f;
 
-					m_goBoostGage.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, fRatation));
+					m_goBoostGage.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, fRotation));
 
 					// BoostOn sets IsBoost on its first line, so this branch is skipped on later
 					// frames and the coroutine starts only once per boost.
@@ -1110,7 +1110,7 @@ public class CGamePlayManager : MonoBehaviour {
 					{
 						// Scales 0..20 m onto 0..265 UI units below -55, e.g. 10 m puts the marker
 						// at -55 - 132.5 = -187.5.
-						float fUIDistance = m_fDistanceIntarval * ( fDistance / 20);
+						float fUIDistance = m_fDistanceInterval * ( fDistance / 20);
 						m_goUIDistance.transform.localPosition = new Vector3(0, -55 - fUIDistance, 0);
 					}
 
@@ -1184,7 +1184,7 @@ public class CGamePlayManager : MonoBehaviour {
 				}
 				else
 				{
-					float fUIDistance = m_fDistanceIntarval * ( fDistance / 20);
+					float fUIDistance = m_fDistanceInterval * ( fDistance / 20);
 					m_goUIDistance.transform.localPosition = new Vector3(0, -55 - fUIDistance, 0);
 				}
 				
@@ -1230,7 +1230,7 @@ public class CGamePlayManager : MonoBehaviour {
 		m_bWaitAgain = false;
 		m_bBreak = false;
 
-		m_cPlayerManager.NoralScale();
+		m_cPlayerManager.NormalScale();
 	}
 
 	public bool IsWaitAgain(){
@@ -1365,7 +1365,7 @@ public class CGamePlayManager : MonoBehaviour {
 	private void TipDisplay(){
 		
 		// When First play
-		if (CSystemConfig.GetTotlaPlayCnt() == 0)
+		if (CSystemConfig.GetTotalPlayCnt() == 0)
 		{
 			if (m_goBtnAccelerator.activeSelf == false)
 			{
@@ -1379,7 +1379,7 @@ public class CGamePlayManager : MonoBehaviour {
 
 			GameObject.FindGameObjectWithTag("UIReady").GetComponent<CUIReadyManager>().HideTodayCharacter();
 		}
-		else if (CSystemConfig.GetTotlaPlayCnt() == 1)
+		else if (CSystemConfig.GetTotalPlayCnt() == 1)
 		{
 			if (m_goBtnAccelerator.activeSelf == false)
 			{
@@ -1393,7 +1393,7 @@ public class CGamePlayManager : MonoBehaviour {
 
 			GameObject.FindGameObjectWithTag("UIReady").GetComponent<CUIReadyManager>().HideTodayCharacter();
 		}
-		else if (CSystemConfig.GetTotlaPlayCnt() == 2)
+		else if (CSystemConfig.GetTotalPlayCnt() == 2)
 		{
 			if (m_goBtnAccelerator.activeSelf == false)
 			{

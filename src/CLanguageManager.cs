@@ -73,11 +73,11 @@ public class CLanguageManager : MonoBehaviour {
 		// GetLanguage return its error text in that language.
 		switch(m_nGameLanguage)
 		{
-		case 1: InitDefalut(); break;
+		case 1: InitDefault(); break;
 		case 2: InitKorean(); break;
 		// Any unknown stored value, such as one saved by a later build, falls back to the English
 		// table instead of leaving the table empty.
-		default:InitDefalut(); break;
+		default:InitDefault(); break;
 		}
 	}
 
@@ -137,7 +137,7 @@ public class CLanguageManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Korean set. Every key added here also has to exist in InitDefalut, or the English table
+	/// Korean set. Every key added here also has to exist in InitDefault, or the English table
 	/// shows the error text for it.
 	/// </summary>
 	static void InitKorean()
@@ -362,10 +362,10 @@ public class CLanguageManager : MonoBehaviour {
 	
 	/// <summary>
 	/// An alternative English set with different character names. It shares its keys with
-	/// InitKorean and InitDefalut, so it may only replace one of them in Init, never be added
+	/// InitKorean and InitDefault, so it may only replace one of them in Init, never be added
 	/// beside them.
 	/// </summary>
-	static void InitDefalutIndia()
+	static void InitDefaultIndia()
 	{
 		m_dicStringTable.Add("MainRankingTip", "Log in to Google Play Games to check your ranking!!");
 		m_dicStringTable.Add("LoadingGame02", "Logging into Google Play Games..");
@@ -540,7 +540,7 @@ public class CLanguageManager : MonoBehaviour {
 	/// <summary>
 	/// English default set, loaded for language 1 and for any unrecognised value.
 	/// </summary>
-	static void InitDefalut()
+	static void InitDefault()
 	{
 		m_dicStringTable.Add("MainRankingTip", "Log in to Google Play Games to check your ranking!!");
 		m_dicStringTable.Add("LoadingGame02", "Logging into Google Play Games..");

@@ -125,7 +125,7 @@ public class CLoadManager : MonoBehaviour
             nData = SecurityPlayerPrefs.GetInt(strKey, 0);
             CCharactersInfo.SetCharacterLevelUpCnt(i, nData);
 
-            for (int j = 0; j < CCharactersInfo.GetLevelUpStateTypeLength(i); j++)
+            for (int j = 0; j < CCharactersInfo.GetLevelUpStatsTypeLength(i); j++)
             {
                 // Index 3, stat 5 gives "LevelUpStats000305"; the stat count per character comes
                 // from CCharactersInfo, so Init must already have run.

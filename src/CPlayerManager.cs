@@ -65,7 +65,7 @@ public class CPlayerManager : MonoBehaviour {
 		transform.localRotation = Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 	}
 	
-	public void NoralScale()
+	public void NormalScale()
 	{
 		transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 	}
@@ -122,7 +122,7 @@ public class CPlayerManager : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("ObjCoinSmall").GetComponent<CCoinManager>().NextMove();
 			// The UI count truncates the event multiplier: 1 times the multiplier for small coins
 			// and 5 times for large ones.
-			int nCoin = (int)CUserInfo.GetEvnetCoin();
+			int nCoin = (int)CUserInfo.GetEventCoin();
 			GameObject.FindGameObjectWithTag("UICoin").GetComponent<CUICoinManager>().GetCoin(nCoin);
 		}
 		else if(col.tag.Equals("ColCoinLarge"))
@@ -131,7 +131,7 @@ public class CPlayerManager : MonoBehaviour {
 			CAchievementsInfo.AddAchievementValue((int)CAchievementsInfo.NAME.GET_TEN_GOLD,1);
 			GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<CSoundsManager>().PlayCoin();
 			GameObject.FindGameObjectWithTag("ObjCoinLarge").GetComponent<CCoinManager>().NextMove();
-			int nCoin = (int)(5.0f*CUserInfo.GetEvnetCoin());
+			int nCoin = (int)(5.0f*CUserInfo.GetEventCoin());
 			GameObject.FindGameObjectWithTag("UICoin").GetComponent<CUICoinManager>().GetCoin(nCoin);
 		}
 		else if(col.tag.Equals("ColKraken01"))

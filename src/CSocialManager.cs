@@ -125,9 +125,9 @@ public class CSocialManager : MonoBehaviour {
 		);
 	}
 	
-	private void ShowLeaderboardUIWithGlobalID(string _leaderboadGID) {
+	private void ShowLeaderboardUIWithGlobalID(string _leaderboardGID) {
 
-		NPBinding.GameServices.ShowLeaderboardUIWithGlobalID(_leaderboadGID, m_timeScope,
+		NPBinding.GameServices.ShowLeaderboardUIWithGlobalID(_leaderboardGID, m_timeScope,
 			(string _error) => {
 			}
 		);

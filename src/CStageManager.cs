@@ -88,26 +88,26 @@ public class CStageManager : MonoBehaviour {
 
         // Normal drive pool alternates prefabs: even slots use tile 3 with SetInit(4), odd slots
         // tile 1 with SetInit(2).
-        int nTypeindex = 0;
+        int nTypeIndex = 0;
         for (int i = 0; i < m_goRoadDriveNormal.Length; i++) {
-            nTypeindex = 1;
+            nTypeIndex = 1;
 
             if((i % 2) == 0) {
-                nTypeindex = 3;
+                nTypeIndex = 3;
             }
 
-            m_goRoadDriveNormal[i] = (GameObject)Instantiate(m_objTile[nTypeindex], new Vector3(0f,0f,0f), Quaternion.identity);
-            m_goRoadDriveNormal[i].GetComponent<CRoadManager>().SetInit(nTypeindex + 1);
+            m_goRoadDriveNormal[i] = (GameObject)Instantiate(m_objTile[nTypeIndex], new Vector3(0f,0f,0f), Quaternion.identity);
+            m_goRoadDriveNormal[i].GetComponent<CRoadManager>().SetInit(nTypeIndex + 1);
             m_goRoadDriveNormal[i].SetActive(false);
         }
 
         for (int i = 0; i < m_goRoadDriveHard.Length; i++) {
 
-            nTypeindex = 2;
+            nTypeIndex = 2;
 
-            m_goRoadDriveHard[i] = (GameObject)Instantiate(m_objTile[nTypeindex], new Vector3(0f,0f,0f), Quaternion.identity);
+            m_goRoadDriveHard[i] = (GameObject)Instantiate(m_objTile[nTypeIndex], new Vector3(0f,0f,0f), Quaternion.identity);
 
-            m_goRoadDriveHard[i].GetComponent<CRoadManager>().SetInit(nTypeindex + 1);
+            m_goRoadDriveHard[i].GetComponent<CRoadManager>().SetInit(nTypeIndex + 1);
             m_goRoadDriveHard[i].SetActive(false);
         }
 
@@ -164,32 +164,32 @@ public class CStageManager : MonoBehaviour {
 
         for (int i = 0; i < m_goRoadSpaceNone.Length; i++) {
 
-            nTypeindex = 21;
+            nTypeIndex = 21;
 
             m_goRoadSpaceNone[i] = (GameObject)Instantiate(m_objTile[8], new Vector3(0f,0f,0f), Quaternion.identity);
 
-            m_goRoadSpaceNone[i].GetComponent<CRoadManager>().SetInit(nTypeindex);
+            m_goRoadSpaceNone[i].GetComponent<CRoadManager>().SetInit(nTypeIndex);
             m_goRoadSpaceNone[i].SetActive(false);
         }
 
         for (int i = 0; i < m_goRoadSpaceNormal.Length; i++) {
 
             // Alternates SetInit 22 and 23 across the ten pooled space tiles.
-            nTypeindex = (i % 2) + 22;
+            nTypeIndex = (i % 2) + 22;
 
             m_goRoadSpaceNormal[i] = (GameObject)Instantiate(m_objTile[8], new Vector3(0f,0f,0f), Quaternion.identity);
 
-            m_goRoadSpaceNormal[i].GetComponent<CRoadManager>().SetInit(nTypeindex);
+            m_goRoadSpaceNormal[i].GetComponent<CRoadManager>().SetInit(nTypeIndex);
             m_goRoadSpaceNormal[i].SetActive(false);
         }
 
         for (int i = 0; i < m_goRoadSpaceHard.Length; i++) {
 
-            nTypeindex = 24;
+            nTypeIndex = 24;
 
             m_goRoadSpaceHard[i] = (GameObject)Instantiate(m_objTile[8], new Vector3(0f,0f,0f), Quaternion.identity);
 
-            m_goRoadSpaceHard[i].GetComponent<CRoadManager>().SetInit(nTypeindex);
+            m_goRoadSpaceHard[i].GetComponent<CRoadManager>().SetInit(nTypeIndex);
             m_goRoadSpaceHard[i].SetActive(false);
         }
 
@@ -273,10 +273,10 @@ public class CStageManager : MonoBehaviour {
         // Sky starts at stage 35 and space at 50; on game level 0 they start earlier, at 28 and
         // 37.
         int nRoadSkyMinLevelChange = 35;
-        int nRoadSpacMinLeveChange = 50;
+        int nRoadSpaceMinLevelChange = 50;
         if(CUserInfo.GetGameLevel() == 0) {
             nRoadSkyMinLevelChange = 28;
-            nRoadSpacMinLeveChange = 37;
+            nRoadSpaceMinLevelChange = 37;
         }
 
         // The outgoing tile in this slot is handed back through DisableObject before a replacement
@@ -300,7 +300,7 @@ public class CStageManager : MonoBehaviour {
             }
         } else if(nStageIndex <= 6) {
             m_goStage[nIndex] = GetRoadNormal();
-        } else if(nStageIndex >= nRoadSpacMinLeveChange) {
+        } else if(nStageIndex >= nRoadSpaceMinLevelChange) {
             m_goStage[nIndex] = GetRoadSpace();
         } else if(nStageIndex >= nRoadSkyMinLevelChange) {
             m_goStage[nIndex] = GetRoadSky();
@@ -472,7 +472,7 @@ public class CStageManager : MonoBehaviour {
 
     private GameObject GetRoadEiffelTower(int nStageType, int nRoadIdx, float fLandMarkPoz)
     {
-        int nRoaStageType = 0;
+        int nRoadStageType = 0;
 
         // Fixed layout by position in the cycle: 0 tree and landmark, 1 to 3 the three Eiffel
         // pieces in order, 4 hard drive, 5 none, 6 tree.
@@ -482,7 +482,7 @@ public class CStageManager : MonoBehaviour {
                 // the others.
                 float fPoz = fLandMarkPoz + 32f;
                 SetLandMark(nStageType, fPoz);
-                return GetRoadType(nRoaStageType, 0);
+                return GetRoadType(nRoadStageType, 0);
             case 1:
             case 2:
             case 3:
@@ -495,7 +495,7 @@ public class CStageManager : MonoBehaviour {
             case 4:
                 return GetRoadDriveHard();
             case 5:
-                return GetRoadType(nRoaStageType, 1);
+                return GetRoadType(nRoadStageType, 1);
             case 6:
                 return GetRoadTree();
 

@@ -251,13 +251,13 @@ public static class CSystemConfig
 		m_nTotalPlayCnt = ZalneRen.EncryptionInt(nCnt);
 		SecurityPlayerPrefs.SetInt("TotalPlayCnt", nCnt);
 	}
-	public static int GetTotlaPlayCnt()
+	public static int GetTotalPlayCnt()
 	{
 		return ZalneRen.DecryptionInt(m_nTotalPlayCnt);
 	}
 	public static int AddTotalPlayCnt()
 	{
-		int nCnt = GetTotlaPlayCnt() + 1;
+		int nCnt = GetTotalPlayCnt() + 1;
 		// The today counter is advanced with every total play, but it is kept in memory only.
 		AddTodayPlayCnt();
 		SetTotalPlayCnt(nCnt);

@@ -75,15 +75,15 @@ public class CUIAchievementsManager : MonoBehaviour {
 		int nAchievementIndex = nBoardIndex + m_nPage * 8;
 		m_uiLabelAchievementTitle[nBoardIndex].text = CAchievementsInfo.GetDataComment(nAchievementIndex);
 		int nValue = CAchievementsInfo.GetAchievementValue(nAchievementIndex);
-		int nNextVale = CAchievementsInfo.GetDataAchievementNextValue(nAchievementIndex);
+		int nNextValue = CAchievementsInfo.GetDataAchievementNextValue(nAchievementIndex);
 		// At the last target the label shows dashes instead of a number.
-		if(nNextVale == (int)CAchievementsInfo.TYPE_VALUE.MAX_VALUE)
+		if(nNextValue == (int)CAchievementsInfo.TYPE_VALUE.MAX_VALUE)
 		{
 			m_uiLabelAchievementData[nBoardIndex].text = nValue.ToString() + " / -----";
 		}
 		else
 		{
-			m_uiLabelAchievementData[nBoardIndex].text = nValue.ToString() + " / " + nNextVale.ToString();
+			m_uiLabelAchievementData[nBoardIndex].text = nValue.ToString() + " / " + nNextValue.ToString();
 		}
 
 		float fProcess = GetAchievementProcess(nAchievementIndex);

@@ -460,7 +460,7 @@ public static class CUserInfo
 		m_fEventCoin = ZalneRen.EncryptionFloat(fBonus);
 	}
 	
-	public static float GetEvnetCoin()
+	public static float GetEventCoin()
 	{
 		 return ZalneRen.DecryptionFloat(m_fEventCoin);
 	}
