@@ -22,12 +22,12 @@ public struct CharacterData
 }
 /// <summary>
 /// Per-player progress for one character. The level and rebirth fields and every m_nOption slot
-/// hold encrypted values; m_bIsUnlock is plain.
+/// hold encrypted values; m_bIsLock is plain.
 /// </summary>
 public struct CharacterStateInfo
 {
 	public int m_nIndex;
-	public bool m_bIsUnlock;
+	public bool m_bIsLock;
 	public int m_nSpeedLv;
 	public int m_nDampingLv;
 	public int m_nRebirthCnt;
@@ -139,10 +139,10 @@ public class CCharactersInfo : MonoBehaviour {
 		// example j = 3 gives "charactername_0003".
 		int j = 0;
 		
-		string strKey2 = "charactername_" + j.ToString("0000");
-		string strName = CLanguageManager.GetLanguage(strKey2);
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		string strCharacter = CLanguageManager.GetLanguage(strKey2);
+		string strKey = "charactername_" + j.ToString("0000");
+		string strName = CLanguageManager.GetLanguage(strKey);
+		strKey = "charactercontent_" + j.ToString("0000");
+		string strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		int nSpeed = 5;
 		int nDamping = 5;
@@ -152,10 +152,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 5;
 		nDamping = 5;
@@ -170,10 +170,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 8;
 		nDamping = 3;
@@ -183,10 +183,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 2;
 		nDamping = 2;
@@ -203,10 +203,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 5;
 		nDamping = 7;
@@ -216,10 +216,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 4;
 		nDamping = 4;
@@ -234,10 +234,10 @@ public class CCharactersInfo : MonoBehaviour {
 
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 5;
 		nDamping = 5;
@@ -253,10 +253,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 6;
 		nDamping = 6;
@@ -271,10 +271,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 5;
 		nDamping = 6;
@@ -289,10 +289,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 		
 		nSpeed = 7;
 		nDamping = 7;
@@ -307,10 +307,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 3;
 		nDamping = 9;
@@ -325,10 +325,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 4;
 		nDamping = 6;
@@ -343,10 +343,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 4;
 		nDamping = 1;
@@ -361,10 +361,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 4;
 		nDamping = 5;
@@ -379,10 +379,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 10;
 		nDamping = 7;
@@ -397,10 +397,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 8;
 		nDamping = 6;
@@ -415,10 +415,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 8;
 		nDamping = 6;
@@ -433,10 +433,10 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		j++;
 		
-		strKey2 = "charactername_" + j.ToString("0000");
-		strName = CLanguageManager.GetLanguage(strKey2);;
-		strKey2 = "charactercontent_" + j.ToString("0000");
-		strCharacter = CLanguageManager.GetLanguage(strKey2);
+		strKey = "charactername_" + j.ToString("0000");
+		strName = CLanguageManager.GetLanguage(strKey);;
+		strKey = "charactercontent_" + j.ToString("0000");
+		strCharacter = CLanguageManager.GetLanguage(strKey);
 
 		nSpeed = 5;
 		nDamping = 8;
@@ -488,7 +488,7 @@ public class CCharactersInfo : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Builds every character with zero levels, locked, and a zeroed option array sized by
+	/// Builds every character with zero levels, unlocked, and a zeroed option array sized by
 	/// Config.GetMaxOptionCnt().
 	/// </summary>
 	public static void InitCharacterStateInfo()
@@ -503,7 +503,7 @@ public class CCharactersInfo : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Loads state from saved values without writing prefs back. Any nonzero bLock means unlocked.
+	/// Loads state from saved values without writing prefs back. Any nonzero bLock means locked.
 	/// Only the upper bound is checked; a negative index throws.
 	/// </summary>
 	public static void SetCharacterStateInfo(int nIndex, int bLock , int nSpeedLv, int nDampingLv, int nRebirthCnt)
@@ -514,9 +514,9 @@ public class CCharactersInfo : MonoBehaviour {
 		m_arrCharacterStateInfo[nIndex].m_nIndex = nIndex;
 		
 		if( bLock != 0 )
-			m_arrCharacterStateInfo[nIndex].m_bIsUnlock = true;
+			m_arrCharacterStateInfo[nIndex].m_bIsLock = true;
 		else
-			m_arrCharacterStateInfo[nIndex].m_bIsUnlock = false;
+			m_arrCharacterStateInfo[nIndex].m_bIsLock = false;
 		
 		m_arrCharacterStateInfo[nIndex].m_nSpeedLv = ZalneRen.EncryptionInt(nSpeedLv);
 		m_arrCharacterStateInfo[nIndex].m_nDampingLv = ZalneRen.EncryptionInt(nDampingLv);
@@ -533,14 +533,14 @@ public class CCharactersInfo : MonoBehaviour {
 		if( nIndex >= m_arrCharacterStateInfo.Length )
 			return;
 		
-		m_arrCharacterStateInfo[nIndex].m_bIsUnlock = bLock;
+		m_arrCharacterStateInfo[nIndex].m_bIsLock = bLock;
 		
 		string strName = "CharacterLock" + nIndex.ToString("0000");
-		int nUnlock = 0;
+		int nLock = 0;
 		if( bLock == true )
-			nUnlock = 1;
+			nLock = 1;
 		
-		SecurityPlayerPrefs.SetInt( strName , nUnlock);
+		SecurityPlayerPrefs.SetInt( strName , nLock);
 	}
 	
 	/// <summary>
@@ -555,7 +555,7 @@ public class CCharactersInfo : MonoBehaviour {
 		if( nIndex == 0 )
 			return false;
 		
-		return m_arrCharacterStateInfo[nIndex].m_bIsUnlock;
+		return m_arrCharacterStateInfo[nIndex].m_bIsLock;
 	}
 	
 	public static void SetCharacterStateInfoSpeedLv(int nIndex, int nSpeedLv)

@@ -63,15 +63,15 @@ public class CEventManager : MonoBehaviour
 	public int GetEventValue( int nIndex )
 	{
 		// Index 3 gives key "Event0003"; the four-digit pad keeps keys aligned.
-		string strIndex = "Event" + nIndex.ToString("0000");
-		int nValue = SecurityPlayerPrefs.GetInt(strIndex,0);
+		string strKey = "Event" + nIndex.ToString("0000");
+		int nValue = SecurityPlayerPrefs.GetInt(strKey,0);
 
 		return nValue;
 	}
 
 	public void SetEventValue( int nIndex, int nValue )
 	{
-		string strIndex = "Event" + nIndex.ToString("0000");
-		SecurityPlayerPrefs.SetInt(strIndex,nValue);
+		string strKey = "Event" + nIndex.ToString("0000");
+		SecurityPlayerPrefs.SetInt(strKey,nValue);
 	}
 }

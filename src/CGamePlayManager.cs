@@ -570,22 +570,22 @@ public class CGamePlayManager : MonoBehaviour {
 		{
 			float fDeltaTime = Time.deltaTime;
 			
-			float fBoostIcon = 0;
+			float fBoostGageDelta = 0;
 			
 			// Running up or running fills the gage at the boost power per second; ready or slowing
 			// drains it at the drain power per second. During a boost the gage is frozen.
 			if (nState == 1 || nState == 2)
 			{
-				fBoostIcon = CUserInfo.GetBoostPower() * fDeltaTime;
+				fBoostGageDelta = CUserInfo.GetBoostPower() * fDeltaTime;
 			}
 			else
 			{
-				fBoostIcon = CUserInfo.GetBoostDelPower() * fDeltaTime * -1;
+				fBoostGageDelta = CUserInfo.GetBoostDelPower() * fDeltaTime * -1;
 			}
 			
 			if (CUserInfo.IsBoost() == false)
 			{
-				CUserInfo.AddBoostGage(fBoostIcon);
+				CUserInfo.AddBoostGage(fBoostGageDelta);
 			}
 			
 
@@ -1503,10 +1503,10 @@ public class CGamePlayManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// nDistance is the 1000-point step just reached. Character 12 gets 10 coins only at step 3,
+	/// nDistanceIdx is the 1000-point step just reached. Character 12 gets 10 coins only at step 3,
 	/// character 13 gets 1 coin on even steps, and NORMAL doubles it. Arcade never pays.
 	/// </summary>
-	public void AddDistanceBonusCoin(int nDistance){
+	public void AddDistanceBonusCoin(int nDistanceIdx){
 		
 		if (CUserInfo.GetGameLevel() == 10)
 		{
@@ -1517,14 +1517,14 @@ public class CGamePlayManager : MonoBehaviour {
 		
 		if (m_nPlayCharacter == 12)
 		{
-			if (nDistance == 3)
+			if (nDistanceIdx == 3)
 			{
 				nBonusCoin = 10;
 			}
 		}
 		else if (m_nPlayCharacter == 13)
 		{
-			if(nDistance % 2 == 0)
+			if(nDistanceIdx % 2 == 0)
 			{
 				nBonusCoin = 1;
 			}

@@ -97,11 +97,11 @@ public class CLoadManager : MonoBehaviour
         CBlockBonusInfo.InitBlockBonusInfo();
 
         // 캐릭터 상태 정보
-        int nGetMaxCharacterCnt = Config.GetMaxCharacterCnt();
+        int nMaxCharacterCnt = Config.GetMaxCharacterCnt();
         // Character data is read after CCharactersInfo.Init and
         // CBlockBonusInfo.InitBlockBonusInfo, so the setters write into initialised tables rather
         // than being overwritten by them.
-        for (int i = 0; i < nGetMaxCharacterCnt; i++)
+        for (int i = 0; i < nMaxCharacterCnt; i++)
         {
             // Lock defaults to 1, unlike every other key, so a character with no saved state loads
             // as locked. Index 3 gives "CharacterLock0003".

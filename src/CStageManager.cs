@@ -333,7 +333,7 @@ public class CStageManager : MonoBehaviour {
         if(nType > 0) {
             nType--;
         }
-        int nStateType = m_nStageTypeIndex[nType];
+        int nStageType = m_nStageTypeIndex[nType];
         int nRoadType = 0;
 
         // Stretch end in world z, 6.4 * 7 * (nType + 1); the sign goes half a unit in front of it,
@@ -343,7 +343,7 @@ public class CStageManager : MonoBehaviour {
 
         // nIndex is already stage % 7, so this is the stage's position in the seven-stage cycle.
         int nStageSubIdx = nIndex % ((int)fChangeTime);
-        switch(nStateType) {
+        switch(nStageType) {
             case 0:
                 m_goStage[nIndex] = GetRoadNormal();
                 break;
@@ -371,17 +371,17 @@ public class CStageManager : MonoBehaviour {
                 m_goLandMark[0].transform.localPosition = new Vector3(0f,0f,fLandMarkRoadPoz);
                 break;
             case 5:
-                m_goStage[nIndex] = GetRoad(nStateType, nStageSubIdx, fLandMarkRoadPoz);
+                m_goStage[nIndex] = GetRoad(nStageType, nStageSubIdx, fLandMarkRoadPoz);
                 break;
             case 6:
-                m_goStage[nIndex] = GetRoadEiffelTower(nStateType, nStageSubIdx, fLandMarkRoadPoz);
+                m_goStage[nIndex] = GetRoadEiffelTower(nStageType, nStageSubIdx, fLandMarkRoadPoz);
                 break;
 
         }
 
         // Types 4 to 6 are landmark stages and also show a sign.
-        if(nStateType >= 4) {
-            ShowSign(nStateType,fLandMarkPoz);
+        if(nStageType >= 4) {
+            ShowSign(nStageType,fLandMarkPoz);
         }
 
     }

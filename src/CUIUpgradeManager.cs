@@ -132,19 +132,19 @@ public class CUIUpgradeManager : MonoBehaviour
 		m_uiSpriteBGImage.spriteName = strKey;
 
 		// Distance level is per user, not per character, so it is the same on every page.
-		int nExperienceUnit = CUserInfo.GetMomDistanceLv();
-		if(nExperienceUnit >= Config.GetMaxMomDistanceLv())
+		int nMomDistanceLv = CUserInfo.GetMomDistanceLv();
+		if(nMomDistanceLv >= Config.GetMaxMomDistanceLv())
 		{
 			m_uiLabelMomDistnaceLvPrice.text = "MAX";
 		}
 		else
 		{
-			m_uiLabelMomDistnaceLvPrice.text = Config.GetMomDistanceLvPrice(nExperienceUnit).ToString();
+			m_uiLabelMomDistnaceLvPrice.text = Config.GetMomDistanceLvPrice(nMomDistanceLv).ToString();
 		}
 
 		// Only filled levels are recolored; sprites beyond the level keep whatever color they had,
 		// and the level must not exceed the array's 10 entries.
-		for(int i = 0; i < nExperienceUnit; i++)
+		for(int i = 0; i < nMomDistanceLv; i++)
 		{
 			m_uiSpriteMomDistanceLv[i].color = WelteLio.Convert.ConvertRGB2Color(38, 158, 189);
 		}
