@@ -64,9 +64,7 @@ public class CEventManager : MonoBehaviour
 	{
 		// Index 3 gives key "Event0003"; the four-digit pad keeps keys aligned.
 		string strKey = "Event" + nIndex.ToString("0000");
-		int nValue = SecurityPlayerPrefs.GetInt(strKey,0);
-
-		return nValue;
+		return SecurityPlayerPrefs.GetInt(strKey,0);
 	}
 
 	public void SetEventValue( int nIndex, int nValue )

@@ -121,8 +121,7 @@ public class CGamePlayManager : MonoBehaviour {
 		Application.targetFrameRate = 60;
 
 		// Version Check
-		string strVer = "Ver. " + Config.GetVer();
-		m_uiLabelVer.text = strVer;
+		m_uiLabelVer.text = "Ver. " + Config.GetVer();
 
 		// Live : Log Label Off
 		if (Config.GetVerLive() == true)
@@ -416,7 +415,7 @@ public class CGamePlayManager : MonoBehaviour {
 			// The bar is placed in z units, a tenth of the score with the bonus removed, e.g. best
 			// 1500 with bonus 300 puts it at z = 120. With no best score it is moved far
 			// off-screen.
-			float fPoz = (float)(nBestScore - m_nBonusScore) / (float)10;
+			float fPoz = (float)(nBestScore - m_nBonusScore) / 10;
 			m_goBestBar.transform.localPosition = new Vector3(-0.35f, 0, fPoz); ;
 		}
 
@@ -1128,7 +1127,7 @@ public class CGamePlayManager : MonoBehaviour {
 				m_uiLabelScore.text = m_nScore.ToString();
 				
 				// Count to add Bonus
-				nGoIdx = (int)(m_nDistance / 1000);
+				nGoIdx = m_nDistance / 1000;
 				
 				if (nGoIdx > m_nDistanceIdx)
 				{

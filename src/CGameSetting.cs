@@ -33,21 +33,15 @@ public class CGameSetting : MonoBehaviour {
 
 	// 배너 ID를 가져옵니다.
 	public string GetAdmobBannerID() { 
-		string str = strAdmobBannerAndroid;
-
-		return str;
+		return strAdmobBannerAndroid;
 	} 
 	// 인터스티셜 광고 ID를 가져옵니다.
 	public string GetAdmobInterID() {  
-		string str = strAdmobInterADSAndroid;
-		
-		return str;
+		return strAdmobInterADSAndroid;
 	}
 	
 	public string GetUnityAdsID() {
-		string str = strUnityAdsAndroid;
-		
-		return str;
+		return strUnityAdsAndroid;
 	}
 
 	// 페북 URL을 가져옵니다.

@@ -162,8 +162,7 @@ public class CNotificationManager : MonoBehaviour
 
     string ScheduleLocalNotification(CrossPlatformNotification _notification)
     {
-        string _notificationID = NPBinding.NotificationService.ScheduleLocalNotification(_notification);
-        return _notificationID;
+        return NPBinding.NotificationService.ScheduleLocalNotification(_notification);
     }
 
     void RegisterNotificationTypes(NotificationType _notificationTypes)

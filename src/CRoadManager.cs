@@ -326,8 +326,7 @@ public class CRoadManager : MonoBehaviour {
 					if (x<6) {
 						posX = 1.6f * x - 9.6f;
 					} else {
-						int another = x - 6;
-						posX = 1.6f * another + 1.6f;
+						posX = 1.6f * (x - 6) + 1.6f;
 					}
 					
 					// 모래 나무 생성

@@ -255,8 +255,7 @@ public class CSocialManager : MonoBehaviour {
 			
 			// 최대 3개까지 불러옴
 			if(nID < 2) {
-				int nNextID = nID + 1;
-				LoadPlayerCenteredScores(nNextID);
+				LoadPlayerCenteredScores(nID + 1);
 			}
 		}   
 		else

@@ -93,7 +93,7 @@ public class CUIFreeManager : MonoBehaviour {
 			}
 			
 			// Counts up linearly over two seconds, e.g. 100 coins at 0.5 s shows old + 25.
-			nDisplayCoin = nOldCoin + (int)((float)nCoin * (0.0f + fTotalDeltaTime/2.0f));
+			nDisplayCoin = nOldCoin + (int)(nCoin * (0.0f + fTotalDeltaTime/2.0f));
 			m_uiCoin.text = nDisplayCoin.ToString();
 			yield return new WaitForEndOfFrame(); 
 		}
@@ -124,7 +124,7 @@ public class CUIFreeManager : MonoBehaviour {
 			m_goWaitAds.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 			
 			// Splits the seconds for the labels, e.g. 125 seconds shows "2" and "05".
-			int nMin = (int)((float)nRemainTime/60.0f);
+			int nMin = (int)(nRemainTime/60.0f);
 			int nSec = nRemainTime%60;
 			
 			m_uiLabelMin.text = nMin.ToString();

@@ -141,7 +141,6 @@ public class CUIGameOverManager : MonoBehaviour {
 		if (m_texFinish != null)
 			Destroy(m_texFinish);
 		m_texFinish = texture;
-		texture = null;
 
 		yield return new WaitForSeconds(1.0f);
 
@@ -308,8 +307,7 @@ public class CUIGameOverManager : MonoBehaviour {
 			nMinutes = WelteLio.Convert.Ticks2Minute(lRemainTicks);
 			nSeconds = WelteLio.Convert.Ticks2Second(lRemainTicks);
 		
-			string strAds =(CLanguageManager.GetLanguage("Btn_Ads_002") + nMinutes.ToString("00") + " : " + nSeconds.ToString("00"));
-			m_uiLabelAds.text = strAds;
+			m_uiLabelAds.text = CLanguageManager.GetLanguage("Btn_Ads_002") + nMinutes.ToString("00") + " : " + nSeconds.ToString("00");
 
 			yield return new WaitForSeconds(1.0f);
 		}

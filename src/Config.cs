@@ -132,9 +132,7 @@ public static class Config
 		float speed_val = ZalneRen.DecryptionFloat(m_fSpeedValue);
 	
 		float val = nBaseValue + nLv;
-		float speed = default_speed + (speed_val * val);
-	
-		return speed;
+		return default_speed + (speed_val * val);
 	}
 	
 	/// <summary>
@@ -146,9 +144,7 @@ public static class Config
 		float damping_val = ZalneRen.DecryptionFloat(m_fDampingValue);
 	
 		float val = nBaseValue + nLv;
-		float damping = default_damping + (damping_val * val);
-	
-		return damping;
+		return default_damping + (damping_val * val);
 	}
 	
 	public static float GetMaxCopCarSpeed()

@@ -62,8 +62,7 @@ public static class ZalneRen
 	public static int EncryptionInt(int nValue)
 	{			
 		// XOR with the same key undoes itself, so decryption is the identical operation.
-		int nResult = (nValue ^ GetKey());
-		return nResult;
+		return nValue ^ GetKey();
 	}
 
 	/// <summary> 
@@ -71,8 +70,7 @@ public static class ZalneRen
 	/// </summary> 
 	public static int DecryptionInt(int nValue)
 	{		
-		int nResult = (nValue ^ GetKey());
-		return nResult;
+		return nValue ^ GetKey();
 	}	 
 
 	/// <summary>
@@ -81,12 +79,10 @@ public static class ZalneRen
 	/// </summary>
 	public static float EncryptionFloat(float fValue)
 	{	
-		float nResult = BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
-		return nResult;
+		return BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
 	}
 	public static float DecryptionFloat(float fValue)
 	{	
-		float nResult = BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
-		return nResult;
+		return BitConverter.Int32BitsToSingle(BitConverter.SingleToInt32Bits(fValue) ^ BitConverter.SingleToInt32Bits(GetFloatKey()));
 	}
 }        // ZalneRen

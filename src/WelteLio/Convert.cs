@@ -25,14 +25,14 @@ namespace WelteLio {
 		/// 2.
 		/// </summary>
 		public static int Ticks2Second(long lTicks) {
-			return (int)(Ticks2TotalSecond(lTicks) % 60);
+			return Ticks2TotalSecond(lTicks) % 60;
 		}
 		public static int Ticks2TotalMinute(long lTicks) {
-			return (int)(Ticks2TotalSecond(lTicks) / 60);
+			return Ticks2TotalSecond(lTicks) / 60;
 		}
 
 		public static int Ticks2Minute(long lTicks) {
-			return (int)(Ticks2TotalMinute(lTicks) % 60);
+			return Ticks2TotalMinute(lTicks) % 60;
 		}
 	}
 }
