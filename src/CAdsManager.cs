@@ -113,7 +113,7 @@ public class CAdsManager : MonoBehaviour {
 
 		CSystemConfig.AddWatchAds();
 
-		if(m_nAdsType == 0) {
+		if(m_nAdsType == (int)CSystemConfig.ADS_TYPE.GET_COIN) {
 			int nCnt = CUserInfo.GetResultAdsCnt();
 			int nCurCnt = CUserInfo.AddResultAdsCnt();
 
@@ -135,10 +135,10 @@ public class CAdsManager : MonoBehaviour {
 			// nCnt was read before the increment, so a remainder of 4 marks the 5th, 10th, 15th
 			// watch and gets notice 102; every other watch gets 103.
 			else if((nCnt % 5) == 4) {
-				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice("34342", 102);
+				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice("34342", (int)CCommonUIManager.POPUPNOTICE_TYPE.NOTICE_ADS_10COINS);
 			}
 			else {
-				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice("34342", 103);
+				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice("34342", (int)CCommonUIManager.POPUPNOTICE_TYPE.NOTICE_ADS_5COINS);
 			}
 		}
 		else if(m_nAdsType == 1) {

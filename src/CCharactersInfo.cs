@@ -113,14 +113,14 @@ public class CCharactersInfo : MonoBehaviour {
 			{
 				case (int)CUICommon.Item.SPEED:
 				case (int)CUICommon.Item.DAMPING:
-					m_nLevelUpValue[i][0] = ZalneRen.EncryptionInt(1); 
-					m_nLevelUpValue[i][1] = ZalneRen.EncryptionInt(2); 
-					m_nLevelUpValue[i][2] = ZalneRen.EncryptionInt(3); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.NORMAL] = ZalneRen.EncryptionInt(1); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.RARE] = ZalneRen.EncryptionInt(2); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.SUPER_RARE] = ZalneRen.EncryptionInt(3); 
 					break; 
 				case (int)CUICommon.Item.UNLOCK:
-					m_nLevelUpValue[i][0] = ZalneRen.EncryptionInt(30); 
-					m_nLevelUpValue[i][1] = ZalneRen.EncryptionInt(80); 
-					m_nLevelUpValue[i][2] = ZalneRen.EncryptionInt(150); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.NORMAL] = ZalneRen.EncryptionInt(30); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.RARE] = ZalneRen.EncryptionInt(80); 
+					m_nLevelUpValue[i][(int)LEVELUP_TYPE.SUPER_RARE] = ZalneRen.EncryptionInt(150); 
 					break; 
 			}
 		}

@@ -61,10 +61,10 @@ public class CCommonLoadManager : MonoBehaviour {
 		CSystemConfig.SetTodayPlayCnt(0);
 
 		// Defaults to level 1, not 0, when nothing is saved.
-		nTemp = SecurityPlayerPrefs.GetInt("ConsoleLv", 1);
+		nTemp = SecurityPlayerPrefs.GetInt("ConsoleLv", (int)CSystemConfig.CONSOLE_LEVEL.NORMAL);
 		CSystemConfig.SetConsoleLv(nTemp);
 
-		nTemp = SecurityPlayerPrefs.GetInt("GamePlayLogin", 0);
+		nTemp = SecurityPlayerPrefs.GetInt("GamePlayLogin", (int)CSystemConfig.SWITCH.OFF);
 		if(nTemp == (int)CSystemConfig.SWITCH.OFF)
 			CSystemConfig.SetGamePlayLogin(false);
 		else

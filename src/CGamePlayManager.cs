@@ -443,8 +443,8 @@ public class CGamePlayManager : MonoBehaviour {
 
 		int nSpdIdx = CCharactersInfo.GetCharacterStateInfoSpeedLv(nPlayCharacter);
 		int nDampingIdx = CCharactersInfo.GetCharacterStateInfoDampingLv(nPlayCharacter);
-		int nSpeed = CCharactersInfo.GetCharacterSpeed(nPlayCharacter) + CCharactersInfo.GetLevelUpStats(nPlayCharacter, 0);
-		int nDamping = CCharactersInfo.GetCharacterDamping(nPlayCharacter) + CCharactersInfo.GetLevelUpStats(nPlayCharacter, 1); ;
+		int nSpeed = CCharactersInfo.GetCharacterSpeed(nPlayCharacter) + CCharactersInfo.GetLevelUpStats(nPlayCharacter, (int)CCharactersInfo.LEVELUP_TYPE.SPEED);
+		int nDamping = CCharactersInfo.GetCharacterDamping(nPlayCharacter) + CCharactersInfo.GetLevelUpStats(nPlayCharacter, (int)CCharactersInfo.LEVELUP_TYPE.DAMPING); ;
 
 		// BlockBonus Speed
 		if (CBlockBonusInfo.GetBlockBonusLevel(BONUSTYPE.SPEED) > 0)
@@ -924,7 +924,7 @@ public class CGamePlayManager : MonoBehaviour {
 				{
 					nBoostState = 1;
 					
-					if (CSystemConfig.GetConsoleLv() >= 1)
+					if (CSystemConfig.GetConsoleLv() >= (int)CSystemConfig.CONSOLE_LEVEL.NORMAL)
 					{
 						m_goMainCamera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>().enabled = true;
 					}
@@ -947,7 +947,7 @@ public class CGamePlayManager : MonoBehaviour {
 				{
 					nBoostState = 2;
 					
-					if (CSystemConfig.GetConsoleLv() >= 1)
+					if (CSystemConfig.GetConsoleLv() >= (int)CSystemConfig.CONSOLE_LEVEL.NORMAL)
 					{
 						m_goMainCamera.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>().enabled = false;
 					}

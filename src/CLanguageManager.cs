@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Game language ids as stored under "GameLanguage"; Init's switch tests 1 and 2.
+/// Game language ids as stored under "GameLanguage"; Init's switch picks the table by them.
 /// </summary>
 public enum eGameLanguage { ENG = 1, KOR = 2 }
 
@@ -54,8 +54,8 @@ public class CLanguageManager : MonoBehaviour {
 				//디바이스의 언어가 한국어라면 한국어로 아니라면 디폴트 언어로
 				if( Application.systemLanguage.ToString().Equals( "Korean" ) )
 				{
-					// This value is fed into the switch below, which tests the literals 1 and 2.
-					// eGameLanguage.KOR and ENG must keep those numbers, or the wrong table loads.
+					// This value is stored and fed into the switch below, so eGameLanguage.KOR and ENG
+					// must keep their numbers, or a saved choice loads the wrong table.
 					m_nGameLanguage = (int) eGameLanguage.KOR;
 				}
 				else
@@ -73,8 +73,8 @@ public class CLanguageManager : MonoBehaviour {
 		// GetLanguage return its error text in that language.
 		switch(m_nGameLanguage)
 		{
-		case 1: InitDefault(); break;
-		case 2: InitKorean(); break;
+		case (int)eGameLanguage.ENG: InitDefault(); break;
+		case (int)eGameLanguage.KOR: InitKorean(); break;
 		// Any unknown stored value, such as one saved by a later build, falls back to the English
 		// table instead of leaving the table empty.
 		default:InitDefault(); break;

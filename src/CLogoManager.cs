@@ -26,9 +26,9 @@ public class CLogoManager : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.5f);
 
-		// A missing key defaults to 1, which plays the sound.
-		nSF = SecurityPlayerPrefs.GetInt("Sound", 1);
-		if(nSF == 1) {
+		// A missing key defaults to ON, which plays the sound.
+		nSF = SecurityPlayerPrefs.GetInt("Sound", (int)CSystemConfig.SOUND.ON);
+		if(nSF == (int)CSystemConfig.SOUND.ON) {
             m_asReally.Play();
 		}
 

@@ -109,7 +109,7 @@ public class CRoadManager : MonoBehaviour {
 		// Extra empty outcomes added to the roll. With 4 tree prefabs, each slot holds a tree with
 		// odds 4/(4+4) = 1/2 on a console, and 4/(4+8) = 1/3 on a phone.
 		int nRandomTree = 4;
-		if (CSystemConfig.GetConsoleLv () == 0) {	// 스마트폰 이면
+		if (CSystemConfig.GetConsoleLv () == (int)CSystemConfig.CONSOLE_LEVEL.LOW) {	// 스마트폰 이면
 			nRandomTree = nRandomTree * 2;
 		}
 		
@@ -309,7 +309,7 @@ public class CRoadManager : MonoBehaviour {
 		// The large padding keeps desert trees sparse. With 3 prefabs a slot is filled with odds
 		// 3/18 on a console and 3/33 on a phone.
 		int nRandomTree = 15;
-		if (CSystemConfig.GetConsoleLv () == 0) {	// 스마트폰 이면
+		if (CSystemConfig.GetConsoleLv () == (int)CSystemConfig.CONSOLE_LEVEL.LOW) {	// 스마트폰 이면
 			nRandomTree = nRandomTree * 2;
 		}
 		

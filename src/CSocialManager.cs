@@ -168,7 +168,7 @@ public class CSocialManager : MonoBehaviour {
 	public bool ShareTwitter() {
 		
 		if(!NPBinding.Sharing.IsTwitterShareServiceAvailable()) {
-			GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice(CLanguageManager.GetLanguage("ShareTwitter_Err"), 100);
+			GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice(CLanguageManager.GetLanguage("ShareTwitter_Err"), (int)CCommonUIManager.POPUPNOTICE_TYPE.NOTICE_TWITTER);
 			return false;
 		}
 
@@ -189,7 +189,7 @@ public class CSocialManager : MonoBehaviour {
 	public bool ShareFacebook() {
 		
 		if(!NPBinding.Sharing.IsFBShareServiceAvailable()) {
-			GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice(CLanguageManager.GetLanguage("ShareFB_Err"), 101);
+			GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CPopupManager>().ShowNotice(CLanguageManager.GetLanguage("ShareFB_Err"), (int)CCommonUIManager.POPUPNOTICE_TYPE.NOTICE_FACEBOOK);
 			return false; 
 		}
 

@@ -192,7 +192,7 @@ public class CSoundsManager : MonoBehaviour
         }
 
         // 한글
-        if ( CLanguageManager.GetGameLanguage() == 2 )
+        if ( CLanguageManager.GetGameLanguage() == (int)eGameLanguage.KOR )
         {
             m_asVoice[nIndex].Play();
         }

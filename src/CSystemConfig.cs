@@ -46,8 +46,8 @@ public static class CSystemConfig
 	public static void SetSound(bool bSound)
 	{
 		m_bSound = bSound;
-		int nSound = 0;
-		if(bSound) { nSound = 1; }
+		int nSound = (int)SOUND.OFF;
+		if(bSound) { nSound = (int)SOUND.ON; }
 		SecurityPlayerPrefs.SetInt("Sound", nSound);
 	}
 	public static bool IsSound()
@@ -59,8 +59,8 @@ public static class CSystemConfig
 	public static void SetVoice(bool bVoice)
 	{
 		m_bVoice = bVoice;
-		int nVoice = 0;
-		if(bVoice) { nVoice = 1; }
+		int nVoice = (int)SOUND.OFF;
+		if(bVoice) { nVoice = (int)SOUND.ON; }
 		SecurityPlayerPrefs.SetInt("Voice", nVoice);
 	}
 	public static bool IsVoice()
@@ -299,11 +299,11 @@ public static class CSystemConfig
 		m_bGamePlayLogin = bLogin;
 		if(m_bGamePlayLogin)
 		{
-			SecurityPlayerPrefs.SetInt("GamePlayLogin", 1);
+			SecurityPlayerPrefs.SetInt("GamePlayLogin", (int)SWITCH.ON);
 		}
 		else
 		{
-			SecurityPlayerPrefs.SetInt("GamePlayLogin", 0);
+			SecurityPlayerPrefs.SetInt("GamePlayLogin", (int)SWITCH.OFF);
 		}
 	}
 	public static bool IsGamePlayLogin()

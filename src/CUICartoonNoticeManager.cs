@@ -26,8 +26,8 @@ public class CUICartoonNoticeManager : MonoBehaviour {
 
 		// Any other type leaves the background and board shown with no notice inside.
 		switch (m_nType) {
-			case 0:		ShowReview();		break;
-			case 1:		ShowQuit();			break;
+			case (int)NOTICE_STATE.OPEN_REVIEW:	ShowReview();	break;
+			case (int)NOTICE_STATE.OPEN_EXIT:		ShowQuit();		break;
 		}
 	}
 

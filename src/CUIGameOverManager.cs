@@ -237,7 +237,7 @@ public class CUIGameOverManager : MonoBehaviour {
 		// counting zero.
 		if (CUserInfo.GetReviewStat() == 0 && 
 			(CSystemConfig.GetTodayPlayCnt() % 14) == 0) {
-			GameObject.FindGameObjectWithTag("UIPopupCartoonNotice").GetComponent<CUICartoonNoticeManager>().Show(0);
+			GameObject.FindGameObjectWithTag("UIPopupCartoonNotice").GetComponent<CUICartoonNoticeManager>().Show((int)CUICartoonNoticeManager.NOTICE_STATE.OPEN_REVIEW);
 		}
 
 		if (CUserInfo.GetGameLevel() == 0) {
@@ -374,7 +374,7 @@ public class CUIGameOverManager : MonoBehaviour {
 			long lNowTicks = System.DateTime.UtcNow.Ticks;
 			
 			if (lNowTicks >= CUserInfo.GetNextAdsTime()) {
-				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CAdsManager>().WatchVideoAds(0);
+				GameObject.FindGameObjectWithTag("GameEngine").GetComponent<CAdsManager>().WatchVideoAds((int)CSystemConfig.ADS_TYPE.GET_COIN);
 			}
 		}
 	}

@@ -37,7 +37,7 @@ public class CUIPopupLevelUp : MonoBehaviour
 
 		m_nIndex = nIndex;
 		string strValue = CLanguageManager.GetLanguage("Speed") + " : " + CCharactersInfo.GetCharacterSpeed(nIndex).ToString();
-		int nValue = CCharactersInfo.GetLevelUpStats(nIndex, 0);
+		int nValue = CCharactersInfo.GetLevelUpStats(nIndex, (int)CCharactersInfo.LEVELUP_TYPE.SPEED);
 		if(nValue > 0)
 		{
 			strValue = strValue + " ( +" + nValue.ToString() + " )";
@@ -45,7 +45,7 @@ public class CUIPopupLevelUp : MonoBehaviour
 		m_uiLabelStat01.text = strValue;
 
 		strValue = CLanguageManager.GetLanguage("Damping") + " : " + CCharactersInfo.GetCharacterDamping(nIndex).ToString();
-		nValue = CCharactersInfo.GetLevelUpStats(nIndex, 1);
+		nValue = CCharactersInfo.GetLevelUpStats(nIndex, (int)CCharactersInfo.LEVELUP_TYPE.DAMPING);
 		if(nValue > 0)
 		{
 			strValue = strValue + " ( +" + nValue.ToString() + " )";
@@ -96,13 +96,13 @@ public class CUIPopupLevelUp : MonoBehaviour
 			// OnClickLevelUp relies on the same order.
 			switch(i)
 			{
-			case 0:
+			case (int)CUICommon.Item.SPEED:
 				strValue = CLanguageManager.GetLanguage("Speed") + " +" + CCharactersInfo.GetLevelUpValue(i, m_nType[i]).ToString();
 				break;
-			case 1:
+			case (int)CUICommon.Item.DAMPING:
 				strValue = CLanguageManager.GetLanguage("Damping") + " +" + CCharactersInfo.GetLevelUpValue(i, m_nType[i]).ToString();
 				break;
-			case 2:
+			case (int)CUICommon.Item.UNLOCK:
 				strValue = CCharactersInfo.GetLevelUpValue(i, m_nType[i]).ToString() + CLanguageManager.GetLanguage("GachaLevelUpReturnCoin");
 				break;
 			}
@@ -117,11 +117,11 @@ public class CUIPopupLevelUp : MonoBehaviour
 		int nValue = CCharactersInfo.GetLevelUpValue(nBtnIndex, m_nType[nBtnIndex]);
 		switch(nBtnIndex)
 		{
-		case 0:
+		case (int)CUICommon.Item.SPEED:
 			break;
-		case 1:
+		case (int)CUICommon.Item.DAMPING:
 			break;
-		case 2:
+		case (int)CUICommon.Item.UNLOCK:
 			GameObject.FindGameObjectWithTag("GamePlay").GetComponent<CGamePlayManager>().AddCoin(nValue);
 			break;
 		}
