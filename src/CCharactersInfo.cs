@@ -84,8 +84,8 @@ public class CCharactersInfo : MonoBehaviour {
 	{
 		InitCharacterStateInfo();
 		
-		// Init fills 17 entries, indices 0 to 16, so Config.GetMaxCharacterCnt() must be at least
-		// 17 or the assignments below go out of bounds.
+		// Init fills 18 entries, indices 0 to 17, so Config.GetMaxCharacterCnt() must be at least
+		// 18 or the assignments below go out of bounds.
 		m_arrCharacterData = new CharacterData[Config.GetMaxCharacterCnt()];
 		m_arrCharacterData.Initialize();
 		
@@ -194,7 +194,7 @@ public class CCharactersInfo : MonoBehaviour {
 		
 		bSafeZone = false;
 		
-		// Option 3 for this character reads 1, and option 5 below gets option 4 set to 1; every
+		// Option 3 for this character reads 1, and character 5 below gets option 4 set to 1; every
 		// other character gets 0 for both.
 		int nAgainCnt = 1;
 		int nBreakCnt = 0;

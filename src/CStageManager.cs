@@ -327,8 +327,8 @@ public class CStageManager : MonoBehaviour {
             fChangeTime = 7f;
         }
 
-        // Stages 7 to 13 give 1 and stages 14 to 20 give 2; the decrement maps both to entry 0,
-        // and later stretches shift down by one.
+        // Stages 7 to 13 give 1 and stages 14 to 20 give 2; the decrement maps them to entries 0
+        // and 1, and later stretches shift down by one.
         int nType = (int)(nStageIndex / fChangeTime);
         if(nType > 0) {
             nType--;
@@ -535,7 +535,7 @@ public class CStageManager : MonoBehaviour {
         } else {
             int nRoadType = Random.Range(0,2);
             if(nRoadType == 0) {
-                // Sea has no kind 2 in GetRoadType, so sea asks for kind 1 instead.
+                // Sea asks for kind 1, its first row, instead of kind 2.
                 if(nRoadStageType == 2) {
                     return GetRoadType(nRoadStageType, 1);
                 } else {

@@ -187,8 +187,7 @@ public class CUIGameOverManager : MonoBehaviour {
 	}
 
 	public void SettingGameOver() {
-		// Increments the total play count every time, including each share, since this method runs
-		// on every showing.
+		// Increments the total play count every time, since this method runs on every showing.
 		int nTotalPlayCnt = CSystemConfig.AddTotalPlayCnt();
 
 
